@@ -409,7 +409,7 @@ public class ControllerScript : MonoBehaviour
 	public static void lineUpMenuCalled ()
 	{
 		isTeamTired = true;
-		if(GameConstants.winner == Winner.NONE)
+		if(GameConstants.winner == GameConstants.Winner.NONE)
 		{
 			GameConstants.totalConsecutiveLoses = 0;
 			GameConstants.managerAdvice = "你的队员们看起来累了,让我们换人吧";

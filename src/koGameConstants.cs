@@ -1,0 +1,22 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// The knockout ("sudden death") sibling of wcGameConstants.
+/// </summary>
+public class koGameConstants {
+
+	public static int coinsToWinSuddenDeathTournament = 150;
+
+	public static int suddenDeathMatchNumber = 0;
+
+	/// <summary>
+	/// Only the in-memory run is reset; it does not change screens, so the settings menu can stay
+	/// open after it.
+	/// </summary>
+	public static void SuddenDeathQuitAndResetStaticVariables()
+	{
+		suddenDeathMatchNumber = 0;
+	}
+
+}
