@@ -157,7 +157,7 @@ public class GameConstants {
 
 	// playerName is written by HeaderBarListener.UpdateMyName
 	public static string getPlayerName() {
-		return PlayerPrefs.GetString("playerName", "玩家");
+		return PlayerPrefs.GetString("playerName", "Player");
 	}
 
 	public static int getPlayerAge() {

@@ -54,6 +54,7 @@ namespace UnityEngine
 		/// <summary>Forgets every object and all time, input and saved state kept in memory (for tests).</summary>
 		public static void Reset()
 		{
+			foreach (GameObject g in Objects) { g.destroyed = true; foreach (Component c in g.components) c.destroyed = true; }
 			Objects.Clear(); coroutines.Clear(); invokes.Clear(); destroys.Clear(); touching.Clear(); Exceptions.Clear();
 			pendingScene = null; pendingOp = null; LoadedScene = "";
 			Time.Reset(); Input.Reset(); PlayerPrefs.Reload(); Application.quitRequested = false;
