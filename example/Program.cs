@@ -36,6 +36,8 @@ public static class Game
 		new GameObject("PromotionalDialogDisplayManager").AddComponent<PromotionalDialogDisplayManager>();
 		CcClass.CreateInstance();
 		UnityEngine.Object.Instantiate(Resources.Load("Menus/HeaderMenu"));
+		// the guide for a new player, until the upgrade panel sets the key at its end
+		if (!PlayerPrefs.HasKey("TutorialGuide")) UnityEngine.Object.Instantiate(Resources.Load("SubMenus/TutorGuide"));
 	}
 
 	public static void Frame()

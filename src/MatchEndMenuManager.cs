@@ -74,8 +74,8 @@ public class MatchEndMenuManager : MonoBehaviour
                 else
                 {
                     // Otherwise the next country of the same continent is unlocked. For example, a
-                    // win at country 3 unlocks key continent + UNDER_SCOURE + 4.
-                    GameConstants.unlockItem(GameConstants.selectedContinent + GameConstants.UNDER_SCOURE + (GameConstants.selectedCountry + 1));
+                    // win at country 3 (slot 2) unlocks key continent + UNDER_SCOURE + 3, slot 3.
+                    GameConstants.unlockItem(GameConstants.selectedContinent + GameConstants.UNDER_SCOURE + GameConstants.selectedCountry);
                     Debug.Log("country:" + GameConstants.selectedCountry);
                 }
             }

@@ -11,12 +11,13 @@ public class koGameConstants {
 	public static int suddenDeathMatchNumber = 0;
 
 	/// <summary>
-	/// Only the in-memory run is reset; it does not change screens, so the settings menu can stay
-	/// open after it.
+	/// Ends the run and clears its save (the bracket state lives in GameConstants); it does not
+	/// change screens, so the settings menu can stay open after it.
 	/// </summary>
 	public static void SuddenDeathQuitAndResetStaticVariables()
 	{
 		suddenDeathMatchNumber = 0;
+		GameConstants.KnockoutQuitAndResetStaticVariables();
 	}
 
 }

@@ -1,0 +1,103 @@
+using UnityEngine;
+using Xunit;
+
+public class MenuTests : GameTest
+{
+	[Fact]
+	public void BootShowsLoadingThenMainMenuWithMusicAndHeaderAndEscapeQuits()
+	{
+		Boot();
+		Assert.NotNull(GameObject.Find("LoadingMenu(Clone)"));
+		Assert.NotNull(GameObject.FindGameObjectWithTag("MainMenu"));
+		Assert.Equal(GameConstants.getCoins().ToString(), Text("HeaderBar/Coins"));
+		Assert.True(MenuMusicController.instance.GetComponent<AudioSource>().isPlaying);
+		Game.Wait(5);
+		Assert.Null(GameObject.Find("LoadingMenu(Clone)"));
+		string printed = Printed(() => { Input.PressKey(KeyCode.Escape); Game.Frame(); });
+		Assert.Contains("[android] on_app_exit", printed);
+		Assert.True(Application.isQuitting);
+	}
+
+	[Fact]
+	public void TheGuideLeavesOnlyItsStepsButtonTappable()
+	{
+		Boot(guideDone: false);
+		Assert.NotNull(GameObject.FindGameObjectWithTag("TutorGuide"));
+		Assert.Null(Game.Find("Quick Mode"));
+		Tap("ChangeTeam");
+		Assert.False(PlayerPrefs.HasKey("TutorialGuide"));
+	}
+
+	[Fact]
+	public void SettingsTogglesPersistAndResetGoesThroughTheAlert()
+	{
+		Boot();
+		Tap("HeaderBar/Settings");
+		Tap("Music");
+		Assert.False(ControllerScript.isSoundOn());
+		Assert.False(MenuMusicController.instance.GetComponent<AudioSource>().isPlaying);
+		Tap("AutoReplay");
+		Assert.True(ControllerScript.isAutoReplayEnabled());
+		GameConstants.knockoutMatchNumber = 2;
+		GameConstants.knockoutPlayingTeams.Add("RCK");
+		Tap("ResetKnockout");
+		Tap("OkButton");
+		Assert.Empty(GameConstants.knockoutPlayingTeams);
+		Tap("SettingsMenu(Clone)/Close");
+		Restart();
+		Assert.False(ControllerScript.isSoundOn());
+	}
+
+	[Fact]
+	public void AchievementsShowMatchesAndTheCoinAchievement()
+	{
+		GameConstants.updateCoins(1000);
+		for (int i = 0; i < 4; i++) ControllerScript.recordAMatchComplete();
+		ControllerScript.recordAMatchWon();
+		Boot();
+		Tap("Achievements");
+		Game.Wait(2);
+		Assert.Equal("IconTick", Sprite("Earn1000Coins"));
+		Assert.Equal("4", Text("MatchesPlayed"));
+		Assert.Equal("1", Text("MatchesWon"));
+		Tap("Back");
+		Assert.NotNull(GameObject.FindGameObjectWithTag("MainMenu"));
+	}
+
+	[Fact]
+	public void StorePacksGoToPaymentWhichAnswersUnpaid()
+	{
+		Boot();
+		int coins = GameConstants.getCoins();
+		Tap("MainMenu(Clone)/Store");
+		string printed = Printed(() => Tap("TrunkOfCoins"));
+		Assert.Contains("do_pay " + AndroidNativeConstants.INAPPKEY_TRUNK_OF_COINS, printed);
+		Assert.Equal(coins, GameConstants.getCoins());
+		Tap("StoreMenu(Clone)/Close");
+		Assert.Null(GameObject.FindGameObjectWithTag("StoreMenu"));
+		Assert.NotNull(GameObject.FindGameObjectWithTag("MainMenu"));
+	}
+
+	[Fact]
+	public void TheCoinsAlertShowsTheShortfallAndAVideoPaysTwenty()
+	{
+		GameConstants.updateCoins(100);
+		Boot();
+		Tap("Play");
+		Tap("WorldCup");
+		string before = Text("Body/Description");
+		Assert.StartsWith((GameConstants.coinsToUnlockWorldCup - 100) + " ", before);
+		Tap("WatchVideo");
+		Assert.Equal(120, GameConstants.getCoins());
+		Assert.StartsWith((GameConstants.coinsToUnlockWorldCup - 120) + " ", Text("Body/Description"));
+	}
+
+	[Fact]
+	public void HeaderRateUsOpensTheStorePageAndRecordsIt()
+	{
+		Boot();
+		string printed = Printed(() => Tap("HeaderBar/RateUs"));
+		Assert.Contains("[open url]", printed);
+		Assert.True(ControllerScript.hasUserRatedApp());
+	}
+}
