@@ -45,7 +45,7 @@ static class MatchScene
 		GameObject hud = Make("HUD", null, Vector3.zero, "HUD");
 		GameObject timer = Make("Timer", hud, Vector3.zero, "Timer");
 		timer.AddComponent<UILabel>();
-		timer.AddComponent<ScorerTimeHUD>();
+		ScorerTimeHUD clock = timer.AddComponent<ScorerTimeHUD>();
 		TweenScale pulse = timer.AddComponent<TweenScale>();
 		pulse.to = new Vector3(1.2f, 1.2f, 1.2f);
 		pulse.style = UITweener.Style.PingPong;
@@ -90,6 +90,8 @@ static class MatchScene
 		InGameState game = cam.AddComponent<InGameState>();
 		game.extraTimeWidget = extraTime;
 		game.sphere = sphere;
+		// Start looks the clock up except in training, whose basket still reads it.
+		game.scorerTime = clock;
 		game.playerBucket = playerBucket;
 		game.opponentBucket = opponentBucket;
 		game.playerParent = playerParent;
