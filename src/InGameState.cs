@@ -637,11 +637,11 @@ public class InGameState : MonoBehaviour
 		updateStarsForCurrentMatch();
 
 		if (score_local >= 7) {
-			AchievementManager.IsAchievementUnlock(AchievementManager.AchievementNames.MAKE7GOALS);
+			if (!AchievementManager.IsAchievementUnlock(AchievementManager.AchievementNames.MAKE7GOALS)) AchievementManager.UnlockAchievement(AchievementManager.AchievementNames.MAKE7GOALS);
 		}
 		
 		if (score_local >= 10) {
-			AchievementManager.IsAchievementUnlock(AchievementManager.AchievementNames.MAKE10GOALS);
+			if (!AchievementManager.IsAchievementUnlock(AchievementManager.AchievementNames.MAKE10GOALS)) AchievementManager.UnlockAchievement(AchievementManager.AchievementNames.MAKE10GOALS);
 		}
 
 		// Only a win is counted with recordAMatchWon; a draw clears winningTeam.
@@ -655,7 +655,7 @@ public class InGameState : MonoBehaviour
 		} else {
 			ControllerScript.winningTeam = string.Empty;
 			ControllerScript.matchDraw = true;
-			AchievementManager.IsAchievementUnlock(AchievementManager.AchievementNames.DRAWAMATCH);
+			if (!AchievementManager.IsAchievementUnlock(AchievementManager.AchievementNames.DRAWAMATCH)) AchievementManager.UnlockAchievement(AchievementManager.AchievementNames.DRAWAMATCH);
 		}
 
 		GameStatsScript.ownTeamGoals = score_local;

@@ -152,7 +152,7 @@ public class SelectionMenuListener : MainMenuListener
 			Debug.Log ("isTournmaentGoingToUnlock");
 			// Coins are read again at confirm time, not when the dialog opened.
 			GameConstants.updateCoins (GameConstants.getCoins () - GameConstants.coinsToUnlockTournament);
-			AchievementManager.IsAchievementUnlock (AchievementManager.AchievementNames.UNLOCKKNOCKOUT);
+			if (!AchievementManager.IsAchievementUnlock (AchievementManager.AchievementNames.UNLOCKTOURNAMENT)) AchievementManager.UnlockAchievement (AchievementManager.AchievementNames.UNLOCKTOURNAMENT);
 			GameAnalyticsManager.SendCustomEvent ("Unlock:tournament");
 			GameConstants.unLockTournament ();
 			this.startTournament ();
@@ -164,7 +164,7 @@ public class SelectionMenuListener : MainMenuListener
 		} else {
 			Debug.Log ("KnockOutIs Going to be unlocked");
 			GameConstants.updateCoins (GameConstants.getCoins () - GameConstants.coinsToUnlockKnockOut);
-			AchievementManager.IsAchievementUnlock (AchievementManager.AchievementNames.UNLOCKKNOCKOUT);
+			if (!AchievementManager.IsAchievementUnlock (AchievementManager.AchievementNames.UNLOCKKNOCKOUT)) AchievementManager.UnlockAchievement (AchievementManager.AchievementNames.UNLOCKKNOCKOUT);
 			GameAnalyticsManager.SendCustomEvent ("Unlock:knockout");
 			GameConstants.unlockKnockout ();
 			this.startKnockout ();

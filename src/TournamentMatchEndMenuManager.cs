@@ -310,6 +310,7 @@ public class TournamentMatchEndMenuManager : MonoBehaviour {
 	
 	private void YouWon() {
         if (!AchievementManager.IsAchievementUnlock(AchievementManager.AchievementNames.WINTOURNAMENT)) {
+            AchievementManager.UnlockAchievement(AchievementManager.AchievementNames.WINTOURNAMENT);
         }
         Instantiate(Resources.Load("Menus/VictoryMenu"));
 	}

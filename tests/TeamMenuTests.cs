@@ -41,6 +41,7 @@ public class TeamMenuTests : GameTest
 		Tap("Tournament");
 		Tap("OkButton");
 		Assert.True(GameConstants.isTournamentUnlock());
+		Assert.True(AchievementManager.IsAchievementUnlock(AchievementManager.AchievementNames.UNLOCKTOURNAMENT));
 		Assert.Equal(200 - GameConstants.coinsToUnlockTournament, GameConstants.getCoins());
 		Assert.NotNull(GameObject.Find("TournamentLevelsMenu(Clone)"));
 	}
