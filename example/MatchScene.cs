@@ -1,7 +1,7 @@
 // Builds the Basket_Match scene as the editor's scene file would: the court (z from -14 to 14, x from
 // -7.5 to 7.5; my team starts in the -z half and attacks the ring at +z), the ball, four players a side,
-// the HUD with the on-screen controls (GUITexture rects in pixels of the 1280x720 screen), the sound
-// and the pause menu. Objects whose scripts need fields in Awake are built inactive and then activated.
+// the HUD with the on-screen controls (GUITexture rects in pixels of the 1280x720 screen) and the pause
+// button, and the sound. Objects whose scripts need fields in Awake are built inactive and then activated.
 using UnityEngine;
 
 static class MatchScene
@@ -20,7 +20,8 @@ static class MatchScene
 		Transform dunkOpponent = Make("DunkOpponent", null, new Vector3(0, 0, -11.8f), "dunkOpponent").transform;
 		GameObject throwPlayer = Make("ThrowInPlayer", null, new Vector3(0, 0, -13.8f));
 		GameObject throwOponent = Make("ThrowInOponent", null, new Vector3(0, 0, 13.8f));
-		// Out of the court: the sides in two halves, so that each trigger is within 12 of a basket.
+		// Out of the court: trigger boxes (a mesh collider's box is its scale) beyond the lines, the
+		// sides in two halves so that each is within 12 of a basket.
 		for (int side = -1; side <= 1; side += 2)
 		{
 			OutTrigger("OutSide", new Vector3(8.5f * side, 0, -7), new Vector3(2, 10, 14), false);
@@ -58,6 +59,10 @@ static class MatchScene
 		Texture(Make("BlockButton", hud, Vector3.zero, "blockButton"), BlockRect);
 		GameObject extraTime = Make("ExtraTime", hud, Vector3.zero);
 		Make("Label", extraTime, Vector3.zero).AddComponent<UILabel>();
+		GameObject pause = Make("Pause", hud, Vector3.zero);
+		pause.AddComponent<BoxCollider>();
+		pause.AddComponent<UISprite>().spriteName = "BtnPause";
+		pause.AddComponent<PauseButtonListener>();
 		UISlider camX = Make("CamX", hud, Vector3.zero).AddComponent<UISlider>();
 		UISlider camY = Make("CamY", hud, Vector3.zero).AddComponent<UISlider>();
 
@@ -81,7 +86,6 @@ static class MatchScene
 		Make("TrainingMatchSettings", null, Vector3.zero).AddComponent<TrainingMatchSettings>();
 		GameObject trainingWall = Make("TrainingWall", null, new Vector3(0, 0, 0));
 		trainingWall.SetActive(false);
-		PauseMenu();
 
 		GameObject cam = Make("Main Camera", null, new Vector3(-18, 17, 0), "MainCamera");
 		cam.SetActive(false);
@@ -127,9 +131,9 @@ static class MatchScene
 	{
 		GameObject stand = Make(name, null, new Vector3(0, 0, z), "GoalRings");
 		GameObject ring = Make("Ring", stand, new Vector3(0, 3.05f, z - Mathf.Sign(z) * 1.2f), tag);
-		BoxCollider box = ring.AddComponent<BoxCollider>();
-		box.isTrigger = true;
-		box.size = new Vector3(0.5f, 0.5f, 0.5f);
+		SphereCollider hoop = ring.AddComponent<SphereCollider>();
+		hoop.isTrigger = true;
+		hoop.radius = 0.25f;
 		ring.AddComponent<Ring>();
 		return ring;
 	}
@@ -137,9 +141,8 @@ static class MatchScene
 	static void OutTrigger(string name, Vector3 position, Vector3 size, bool baseLine)
 	{
 		GameObject g = Make(name, null, position);
-		BoxCollider box = g.AddComponent<BoxCollider>();
-		box.isTrigger = true;
-		box.size = size;
+		g.transform.localScale = size;
+		g.AddComponent<MeshCollider>().isTrigger = true;
 		g.AddComponent<BallDetection>().baseLine = baseLine;
 	}
 
@@ -170,27 +173,4 @@ static class MatchScene
 		gui.pixelInset = inset;
 	}
 
-	/// <summary>The pause menu (its own root, which resume destroys), closed until the HUD opens it.</summary>
-	static void PauseMenu()
-	{
-		GameObject menu = Make("PauseMenu", null, Vector3.zero);
-		menu.SetActive(false);
-		PauseMenuListener pause = menu.AddComponent<PauseMenuListener>();
-		Button(menu, "Resume", pause, "ResumeButtonClicked");
-		pause.musicStatus = Button(menu, "Music", pause, "MusicStatus");
-		pause.musicStatus.AddComponent<UISprite>();
-		GameObject replayRow = Make("AutoReplay", menu, Vector3.zero);
-		pause.autoReplayStatus = Button(replayRow, "AutoReplayToggle", pause, "AutoEveryPlayReplayStatus");
-		pause.autoReplayStatus.AddComponent<UISprite>();
-		pause.restartButton = Button(menu, "Restart", pause, "RestartButtonClicked");
-		Button(menu, "EndMatch", pause, "EndMatchButtonClicked");
-	}
-
-	static GameObject Button(GameObject parent, string name, MonoBehaviour target, string method)
-	{
-		GameObject b = Make(name, parent, Vector3.zero);
-		b.AddComponent<BoxCollider>();
-		b.AddComponent<UIButton>().onClick = new[] { new EventDelegate { target = target, method = method } };
-		return b;
-	}
 }

@@ -70,7 +70,7 @@ public static class Game
 	static bool Tappable(GameObject g)
 	{
 		BoxCollider c = g.GetComponent<BoxCollider>();
-		return c != null && c.enabled;
+		return c != null && c.enabled && !c.isTrigger;
 	}
 
 	/// <summary>The newest active object with that name or path ending that a tap can reach, or null.</summary>
@@ -99,14 +99,19 @@ public static class Game
 		if (sprite != null && sprite.enabled && !string.IsNullOrEmpty(sprite.spriteName)) parts.Add("sprite=" + sprite.spriteName);
 		UISlider slider = g.GetComponent<UISlider>();
 		if (slider != null) parts.Add("slider=" + slider.value.ToString("0.00"));
+		GUITexture control = g.GetComponent<GUITexture>();
+		if (control != null && control.enabled) parts.Add("touch=" + (control.pixelInset.x + control.pixelInset.width / 2) + "," + (control.pixelInset.y + control.pixelInset.height / 2));
 		UIToggle toggle = g.GetComponent<UIToggle>();
 		if (toggle != null) parts.Add("toggle=" + (toggle.value ? "on" : "off"));
 		return parts.Count == 0 ? null : PathOf(g) + "  " + string.Join(" ", parts);
 	}
 
+	/// <summary>The screen, and in a match the score and the game state that the scoreboard would show.</summary>
 	public static string Show()
 	{
-		return string.Join("\n", Visible().Select(Describe).Where(s => s != null));
+		InGameState match = UnityEngine.Object.FindObjectOfType<InGameState>();
+		string score = match == null ? "" : "match: " + match.score_local + "-" + match.score_visiting + ", " + match.state + "\n";
+		return score + string.Join("\n", Visible().Select(Describe).Where(s => s != null));
 	}
 
 	public static void Main()

@@ -449,11 +449,8 @@ public class InGameState : MonoBehaviour
 
 					} else {
 						// Opponent throw-ins wait out timeToSaqueOponent, reset to 3 seconds
-						// afterwards. In quick match this countdown never runs, so such a throw-in
-						// only starts if the value is already below zero.
-						if (GameModeManager.mode != GameModeManager.GameMode.QUICK_MATCH) {
-							timeToSaqueOponent -= Time.deltaTime;
-						}
+						// afterwards.
+						timeToSaqueOponent -= Time.deltaTime;
 						foreach (GameObject current in players) {
 							current.GetComponent<Player>().state = Player.Player_State.BACK_TO_INITIAL;
 						}

@@ -46,8 +46,6 @@ public class Player : MonoBehaviour
 	private Vector3 nodeRest;
 	// The clip of the dunk or shot under way, null when none.
 	private string shot;
-	// How long this thrower has held a throw-in for the opponents' side (quick match).
-	private float throwWait;
 
 	void Start ()
 	{
@@ -87,17 +85,6 @@ public class Player : MonoBehaviour
 		if (temporallyUnselectable) {
 			timeToBeSelectable -= Time.deltaTime;
 			temporallyUnselectable = timeToBeSelectable > 0;
-		}
-		// InGameState counts the wait of a throw-in by the opponents' side (the last to touch the ball
-		// was mine) down in every mode but the quick match; there the thrower waits as long by itself.
-		if (GameModeManager.mode == GameModeManager.GameMode.QUICK_MATCH && inGame.state == InGameState.GameState.THROW_IN_CHASING
-			&& inGame.candidateToThrowIn == gameObject && inGame.lastTouched.CompareTag ("PlayerTeam")) {
-			throwWait += Time.deltaTime;
-			if (throwWait > inGame.timeToSaqueOponent) {
-				throwWait = 0;
-				anim.Play ("pass");
-				inGame.state = InGameState.GameState.THROW_IN_DOING;
-			}
 		}
 		// The thrower lets the ball go halfway through the pass clip that InGameState plays.
 		if (inGame.state == InGameState.GameState.THROW_IN_DOING && inGame.candidateToThrowIn == gameObject
@@ -155,11 +142,13 @@ public class Player : MonoBehaviour
 		Vector3 goal = dunkTransformation.position;
 		if (Flat (goal - transform.position).magnitude < 0.5f) {
 			transform.LookAt (new Vector3 (ring.position.x, transform.position.y, ring.position.z));
-			if (CompareTag ("PlayerTeam") && inGame.totalPlayerDunks > 0) {
-				inGame.totalPlayerDunks--;
-				shot = new[] { "dunk", "dunk2_", "dunk3_" } [Random.Range (0, 3)];
-			} else if (CompareTag ("OponentTeam") && inGame.totalEnemyDunks > 0) {
-				inGame.totalEnemyDunks--;
+			bool mine = CompareTag ("PlayerTeam");
+			if ((mine ? inGame.totalPlayerDunks : inGame.totalEnemyDunks) > 0) {
+				if (mine) {
+					inGame.totalPlayerDunks--;
+				} else {
+					inGame.totalEnemyDunks--;
+				}
 				shot = new[] { "dunk", "dunk2_", "dunk3_" } [Random.Range (0, 3)];
 			} else {
 				shot = "shoot";
