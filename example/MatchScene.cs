@@ -4,7 +4,7 @@
 // button, and the sound. Objects whose scripts need fields in Awake are built inactive and then activated.
 using UnityEngine;
 
-static class MatchScene
+public static class MatchScene
 {
 	// Screen rects of the touch controls: touch their middle to press them.
 	public static readonly Rect JoystickRect = new Rect(100, 100, 200, 200);

@@ -1,0 +1,174 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+public class MatchTests : GameTest
+{
+	static InGameState Game_ { get { return Camera.main.GetComponent<InGameState>(); } }
+
+	/// <summary>From the main menu to the court through the career menu, the stadium and the versus menu.</summary>
+	static void StartQuickMatch(int timeSetting = 1)
+	{
+		PlayerPrefs.SetInt("GamePlayTimeCounter", timeSetting);
+		Boot();
+		Tap("Play");
+		Tap("QuickGame");
+		Tap("Stadiums/1");
+		Tap("btnPlay");
+		Game.Wait(0.5f);
+		Assert.Equal("Basket_Match", Application.loadedLevelName);
+	}
+
+	static void Press(Rect button)
+	{
+		Game.Touch(button.x + button.width / 2, button.y + button.height / 2);
+		Game.Frame();
+		Game.Release();
+		Game.Frame();
+	}
+
+	/// <summary>Plays on, pressing pass (and block, to defend) as a player does, taking the breaks, until the end menu shows.</summary>
+	static GameObject PlayToTheEnd(bool defend)
+	{
+		for (float t = 0; t < 1500; t += Game.Step)
+		{
+			GameObject end = GameObject.Find("MatchEndMenu_Quick(Clone)");
+			if (end != null) return end;
+			if (Game.Find("Continue") != null) Game.Tap("Continue");
+			else if (GameObject.Find("PlayerLineUpMenu(Clone)") != null && Game.Find("Back") != null) Game.Tap("Back");
+			else if (Time.frameCount % 50 == 0) { if (defend) Press(MatchScene.BlockRect); Press(MatchScene.PassRect); }
+			else Game.Frame();
+		}
+		throw new Exception("the match did not end");
+	}
+
+	[Fact]
+	public void AQuickMatchPlaysThroughItsRoundsToTheEndMenu()
+	{
+		int coins = GameConstants.getCoins();
+		StartQuickMatch();
+		GameObject end = PlayToTheEnd(defend: true);
+		InGameState match = Game_;
+		Assert.True(match.score_local > match.score_visiting, match.score_local + "-" + match.score_visiting);
+		Assert.Equal(match.score_local + "-" + match.score_visiting, end.GetComponentInChildren<MatchEndMenuManager>().goalsLabel.text);
+		Assert.Equal(coins + GameConstants.CoinsEarnQuickMatchWin, GameConstants.getCoins());
+		Assert.Equal(1, ControllerScript.totalNumberOfMatchesPlayed());
+		Assert.Equal(1, ControllerScript.totalNumberOfMatchesWon());
+		Assert.True(AchievementManager.IsAchievementUnlock(AchievementManager.AchievementNames.MAKE7GOALS));
+	}
+
+	[Fact]
+	public void WithoutTheUsersDefenceTheOpponentsWin()
+	{
+		StartQuickMatch();
+		PlayToTheEnd(defend: false);
+		Assert.True(Game_.score_visiting > Game_.score_local, Game_.score_local + "-" + Game_.score_visiting);
+		Assert.Equal(0, ControllerScript.totalNumberOfMatchesWon());
+	}
+
+	[Fact]
+	public void TheBallThroughARingScoresForTheSideAttackingItAndTheOtherSideThrowsIn()
+	{
+		StartQuickMatch();
+		Game.Wait(4);
+		InGameState match = Game_;
+		Assert.Equal(InGameState.GameState.PLAYING, match.state);
+		int local = match.score_local, visiting = match.score_visiting;
+		match.sphere.owner = null;
+		match.sphere.transform.position = GameObject.FindGameObjectWithTag("PlayerRing").transform.position;
+		Game.Frame();
+		Assert.Equal(visiting + 1, match.score_visiting);
+		Assert.Equal(local, match.score_local);
+		Assert.Equal(InGameState.GameState.SCORED, match.state);
+		Assert.True(match.scoredbyOponent);
+		for (int i = 0; i < 400 && match.candidateToThrowIn == null; i++) Game.Frame();
+		Assert.Equal("PlayerTeam", match.candidateToThrowIn.tag);
+	}
+
+	[Fact]
+	public void TheBallLeavingTheCourtGivesTheOtherSideAThrowIn()
+	{
+		StartQuickMatch();
+		Game.Wait(4);
+		InGameState match = Game_;
+		GameObject opponent = GameObject.FindGameObjectWithTag("OponentTeam");
+		match.sphere.owner = null;
+		match.lastTouched = opponent;
+		match.sphere.transform.position = new Vector3(9, 0.5f, 3);
+		for (int i = 0; i < 5; i++) Game.Frame();
+		Assert.NotEqual(InGameState.GameState.PLAYING, match.state);
+		for (int i = 0; i < 400 && match.candidateToThrowIn == null; i++) Game.Frame();
+		Assert.Equal("PlayerTeam", match.candidateToThrowIn.tag);
+	}
+
+	[Fact]
+	public void ALooseBallIsTakenByTheNearestPlayer()
+	{
+		StartQuickMatch();
+		Game.Wait(4);
+		InGameState match = Game_;
+		GameObject player = GameObject.FindGameObjectWithTag("PlayerTeam");
+		match.sphere.owner = null;
+		match.sphere.transform.position = player.transform.position + new Vector3(0.3f, 0.5f, 0);
+		Game.Frame();
+		Assert.Same(player, match.sphere.owner);
+	}
+
+	[Fact]
+	public void TheClockRunsOneGameMinuteEachTimeSettingSecondsAndStopsForTheRoundBreak()
+	{
+		StartQuickMatch(timeSetting: 2);
+		Game.Wait(4);
+		ScorerTimeHUD clock = Game_.scorerTime;
+		while (Game_.state != InGameState.GameState.PLAYING) Game.Frame();
+		int before = clock.minutes;
+		Game.Wait(4.01f);
+		Assert.InRange(clock.minutes - before, 1, 2);
+		for (int i = 0; i < 20000 && clock.isTimeRunning; i++)
+			if (i % 50 == 0) Press(MatchScene.PassRect); else Game.Frame();
+		Assert.Equal(20, clock.minutes);
+		Assert.False(clock.isTimeRunning);
+		for (int i = 0; i < 2000 && GameObject.Find("SummaryMenu(Clone)") == null; i++)
+			if (i % 50 == 0) Press(MatchScene.PassRect); else Game.Frame();
+		Assert.NotNull(GameObject.Find("SummaryMenu(Clone)"));
+		Assert.Equal(0, Time.timeScale);
+	}
+
+	[Fact]
+	public void ThePauseMenuStopsTimeResumesAndEndsAQuickMatch()
+	{
+		StartQuickMatch();
+		Tap("Pause");
+		Assert.Equal(0, Time.timeScale);
+		Tap("Resume");
+		Assert.Equal(1, Time.timeScale);
+		Tap("Pause");
+		Tap("EndMatch");
+		Game.Wait(0.5f);
+		Assert.Equal("MainMenuScene", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void ATrainingMatchHasOnePlayerNoOpponentsAndTheWall()
+	{
+		Boot();
+		Tap("Training");
+		Game.Wait(0.5f);
+		Assert.Equal("Basket_Match", Application.loadedLevelName);
+		Assert.Single(GameObject.FindGameObjectsWithTag("PlayerTeam"));
+		Assert.Empty(GameObject.FindGameObjectsWithTag("OponentTeam"));
+		Assert.True(Game_.trainingWall.activeInHierarchy);
+	}
+
+	[Fact]
+	public void TheCameraFollowsTheBall()
+	{
+		StartQuickMatch();
+		Game.Wait(4);
+		Vector3 before = Camera.main.transform.position;
+		Game_.sphere.owner = null;
+		Game_.sphere.transform.position = new Vector3(5, 0.5f, 10);
+		Game.Wait(1);
+		Assert.NotEqual(before, Camera.main.transform.position);
+	}
+}
