@@ -151,3 +151,15 @@ public class TweenColor : UITweener
 		GetComponent<UIWidget>().color = Color.Lerp(from, to, t);
 	}
 }
+
+// UIButtonActivate: a click on its object shows (or hides) the target object.
+public class UIButtonActivate : MonoBehaviour
+{
+	public GameObject target;
+	public bool state = true;
+
+	void OnClick()
+	{
+		if (target != null) target.SetActive(state);
+	}
+}
