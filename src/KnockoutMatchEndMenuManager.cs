@@ -24,14 +24,15 @@ public class KnockoutMatchEndMenuManager : MonoBehaviour {
 		team2Sprite.spriteName = ControllerScript.team2Name;
 		goalsLabel.text = match.score_local + GameConstants.DASH + match.score_visiting;
 
-		// A draw leaves winningTeam empty, so only a win compares equal here.
-		if (ControllerScript.winningTeam.Equals(GameConstants.mySelectedTeam) && GameConstants.knockoutMatchNumber < GameConstants.knockoutTotalMatches - 1) {
+		// Only a win goes through (the score decides: the opponent's name may match the player's).
+		bool won = match.score_local > match.score_visiting;
+		if (won && GameConstants.knockoutMatchNumber < GameConstants.knockoutTotalMatches - 1) {
 			GameConstants.knockoutMatchNumber = GameConstants.knockoutMatchNumber + 1;
 			GameConstants.SaveKnockoutStaticVariablesValue();
 		} else {
 			// The final was won (VictoryMenuListener pays the prize) or the run is lost: either way
 			// the run is over, and the next knockout draws new teams.
-			if (ControllerScript.winningTeam.Equals(GameConstants.mySelectedTeam))
+			if (won)
 				Instantiate(Resources.Load("Menus/VictoryMenu"));
 			GameConstants.KnockoutQuitAndResetStaticVariables();
 			Destroy(nextMatchButton);

@@ -19,35 +19,12 @@ public class MatchTests : GameTest
 		Assert.Equal("Basket_Match", Application.loadedLevelName);
 	}
 
-	static void Press(Rect button)
-	{
-		Game.Touch(button.x + button.width / 2, button.y + button.height / 2);
-		Game.Frame();
-		Game.Release();
-		Game.Frame();
-	}
-
-	/// <summary>Plays on, pressing pass (and block, to defend) as a player does, taking the breaks, until the end menu shows.</summary>
-	static GameObject PlayToTheEnd(bool defend)
-	{
-		for (float t = 0; t < 1500; t += Game.Step)
-		{
-			GameObject end = GameObject.Find("MatchEndMenu_Quick(Clone)");
-			if (end != null) return end;
-			if (Game.Find("Continue") != null) Game.Tap("Continue");
-			else if (GameObject.Find("PlayerLineUpMenu(Clone)") != null && Game.Find("Back") != null) Game.Tap("Back");
-			else if (Time.frameCount % 50 == 0) { if (defend) Press(MatchScene.BlockRect); Press(MatchScene.PassRect); }
-			else Game.Frame();
-		}
-		throw new Exception("the match did not end");
-	}
-
 	[Fact]
 	public void AQuickMatchPlaysThroughItsRoundsToTheEndMenu()
 	{
 		int coins = GameConstants.getCoins();
 		StartQuickMatch();
-		GameObject end = PlayToTheEnd(defend: true);
+		GameObject end = PlayToTheEnd(defend: true, "MatchEndMenu_Quick(Clone)");
 		InGameState match = Game_;
 		Assert.True(match.score_local > match.score_visiting, match.score_local + "-" + match.score_visiting);
 		Assert.Equal(match.score_local + "-" + match.score_visiting, end.GetComponentInChildren<MatchEndMenuManager>().goalsLabel.text);
@@ -61,7 +38,7 @@ public class MatchTests : GameTest
 	public void WithoutTheUsersDefenceTheOpponentsWin()
 	{
 		StartQuickMatch();
-		PlayToTheEnd(defend: false);
+		PlayToTheEnd(defend: false, "MatchEndMenu_Quick(Clone)");
 		Assert.True(Game_.score_visiting > Game_.score_local, Game_.score_local + "-" + Game_.score_visiting);
 		Assert.Equal(0, ControllerScript.totalNumberOfMatchesWon());
 	}

@@ -21,6 +21,9 @@ public abstract class GameTest : IDisposable
 		GameConstants.knockoutPlayingTeams.Clear();
 		GameConstants.teamPlayerList.Clear();
 		GameConstants.mySelectedTeam = string.Empty;
+		GameConstants.knockoutMatchNumber = GameConstants.tournamentMatchNumber = koGameConstants.suddenDeathMatchNumber = 0;
+		GameConstants.MapLevelNo = GameConstants.neededCoins = 0;
+		StoryModeConstants.storyNumber = StoryModeConstants.levelNumber = 0;
 		GameConstants.selectedContinent = string.Empty;
 		MenuManager.state = MenuManager.MenuState.MAIN_MENU;
 	}
@@ -57,6 +60,29 @@ public abstract class GameTest : IDisposable
 		Console.SetOut(w);
 		try { action(); } finally { Console.SetOut(old); }
 		return w.ToString();
+	}
+
+	protected static void Press(Rect button)
+	{
+		Game.Touch(button.x + button.width / 2, button.y + button.height / 2);
+		Game.Frame();
+		Game.Release();
+		Game.Frame();
+	}
+
+	/// <summary>Plays on, pressing pass (and block, to defend) as a player does, taking the breaks, until the end menu shows.</summary>
+	protected static GameObject PlayToTheEnd(bool defend, string endMenu)
+	{
+		for (float t = 0; t < 1500; t += Game.Step)
+		{
+			GameObject end = GameObject.Find(endMenu);
+			if (end != null) { Game.Wait(0.1f); return end; }
+			if (Game.Find("Continue") != null) Game.Tap("Continue");
+			else if (GameObject.Find("PlayerLineUpMenu(Clone)") != null && Game.Find("Back") != null) Game.Tap("Back");
+			else if (Time.frameCount % 50 == 0) { if (defend) Press(MatchScene.BlockRect); Press(MatchScene.PassRect); }
+			else Game.Frame();
+		}
+		throw new Exception("the match did not end");
 	}
 
 	/// <summary>What a restart keeps: only what was saved.</summary>
