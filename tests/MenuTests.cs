@@ -19,13 +19,30 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void TheGuideLeavesOnlyItsStepsButtonTappable()
+	public void TheGuideLeadsANewPlayerStepByStepAndEndsAtTheUpgradeOk()
 	{
 		Boot(guideDone: false);
 		Assert.NotNull(GameObject.FindGameObjectWithTag("TutorGuide"));
 		Assert.Null(Game.Find("Quick Mode"));
 		Tap("ChangeTeam");
-		Assert.False(PlayerPrefs.HasKey("TutorialGuide"));
+		Tap("SettingsMenu(Clone)/ChangeTeam");
+		Tap("Europe");
+		Tap("3");
+		Game.Wait(1);
+		Tap("Quick Mode");
+		Tap("AddWidget");
+		Assert.Null(Game.Find("AddQuickness"));
+		Tap("AddAccuracy");
+		Game.Wait(2);
+		Tap("AddQuickness");
+		Tap("WatchVideo");
+		Tap("CoinsAlertDialog(Clone)/Body/Close");
+		Tap("AddQuickness");
+		Game.Wait(2);
+		Tap("TeamUpgradePanel/Ok");
+		Assert.True(PlayerPrefs.HasKey("TutorialGuide"));
+		Assert.Null(GameObject.FindGameObjectWithTag("TutorGuide"));
+		Assert.NotNull(Game.Find("btnPlay"));
 	}
 
 	[Fact]
@@ -99,5 +116,15 @@ public class MenuTests : GameTest
 		string printed = Printed(() => Tap("HeaderBar/RateUs"));
 		Assert.Contains("[open url]", printed);
 		Assert.True(ControllerScript.hasUserRatedApp());
+	}
+
+	[Fact]
+	public void TheFacebookPageOpensInTheAppOnlyWhenItIsInstalled()
+	{
+		Boot();
+		Assert.DoesNotContain("fb://", Printed(() => Tap("HeaderBar/Facebook")));
+		System.Environment.SetEnvironmentVariable("GAME_ANDROID_PACKAGES", "com.facebook.katana");
+		try { Assert.Contains("[open url] fb://", Printed(() => Tap("HeaderBar/Facebook"))); }
+		finally { System.Environment.SetEnvironmentVariable("GAME_ANDROID_PACKAGES", null); }
 	}
 }
