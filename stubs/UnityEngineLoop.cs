@@ -76,7 +76,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Calls a message on a component if it has it; exceptions are logged as Unity does.</summary>
-		internal static bool Call(Component c, string name, object arg = null, bool withArg = false)
+		internal static bool Call(Component c, string name, object arg = null)
 		{
 			MethodInfo m = Find(c.GetType(), name, 1);
 			if (m == null) return false;
