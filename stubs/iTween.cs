@@ -9,7 +9,7 @@ using UnityEngine;
 public class iTween : MonoBehaviour
 {
 	Hashtable args;
-	bool scale, local, fromGiven, unscaled, loop, started;
+	bool scale, local, fromGiven, unscaled, loop, running;
 	Vector3 from, to;
 	float time, elapsed;
 
@@ -78,9 +78,9 @@ public class iTween : MonoBehaviour
 		elapsed += unscaled ? Time.unscaledDeltaTime : Time.deltaTime;
 		if (elapsed < 0f)
 			return;
-		if (!started) {
+		if (!running) {
 			// A To tween starts from wherever the value is when its delay is over.
-			started = true;
+			running = true;
 			if (!fromGiven)
 				from = Value;
 		}
