@@ -1,6 +1,6 @@
 // The start: does what Unity does for the game (builds the scenes, runs frames, delivers taps, touches and
 // keys) and prints what is on screen. Commands, one a line: show, tap NAME-OR-PATH, wait SECONDS,
-// touch X Y, release, key escape.
+// touch X Y, release, slide NAME VALUE, key escape.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -119,7 +119,7 @@ public static class Game
 		string seed = Environment.GetEnvironmentVariable("GAME_SEED");
 		if (seed != null) UnityEngine.Random.InitState(int.Parse(seed));
 		Boot();
-		Console.WriteLine("scene " + Application.loadedLevelName + " (commands: show, tap NAME, wait SECONDS, touch X Y, release, key escape)");
+		Console.WriteLine("scene " + Application.loadedLevelName + " (commands: show, tap NAME, wait SECONDS, touch X Y, release, slide NAME VALUE, key escape)");
 		string line;
 		while (!Application.isQuitting && (line = Console.ReadLine()) != null)
 		{
@@ -136,6 +136,13 @@ public static class Game
 					string[] xy = arg.Split(' ');
 					Touch(float.Parse(xy[0]), float.Parse(xy[1])); Frame(); break;
 				case "release": Release(); Frame(); break;
+				case "slide":
+					// a drag of a slider's thumb to a value from 0 to 1
+					string[] nv = arg.Split(' ');
+					UISlider slider = Visible().LastOrDefault(g => g.name == nv[0] || PathOf(g).EndsWith("/" + nv[0]))?.GetComponent<UISlider>();
+					if (slider == null) Console.WriteLine("no slider named " + nv[0]);
+					else { slider.value = float.Parse(nv[1], System.Globalization.CultureInfo.InvariantCulture); Frame(); }
+					break;
 				case "key": Input.PressKey(KeyCode.Escape); Frame(); break;
 				default: Console.WriteLine("unknown command " + w[0]); break;
 			}

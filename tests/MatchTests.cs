@@ -138,7 +138,7 @@ public class MatchTests : GameTest
 	}
 
 	[Fact]
-	public void TheCameraFollowsTheBall()
+	public void TheCameraFollowsTheBallAndItsSlidersMoveIt()
 	{
 		StartQuickMatch();
 		Game.Wait(4);
@@ -147,5 +147,9 @@ public class MatchTests : GameTest
 		Game_.sphere.transform.position = new Vector3(5, 0.5f, 10);
 		Game.Wait(1);
 		Assert.NotEqual(before, Camera.main.transform.position);
+		Vector3 followed = Camera.main.transform.position;
+		Camera.main.GetComponent<Camera_Game>().camY.value += 0.2f;
+		Game.Wait(1);
+		Assert.True(Camera.main.transform.position.y > followed.y);
 	}
 }
