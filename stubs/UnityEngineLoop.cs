@@ -12,7 +12,6 @@ namespace UnityEngine
 {
 	public class YieldInstruction { }
 	public sealed class WaitForSeconds : YieldInstruction { internal float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
 	public class AsyncOperation : YieldInstruction
 	{
 		public bool isDone { get; internal set; }
@@ -38,7 +37,7 @@ namespace UnityEngine
 		internal static readonly List<GameObject> Objects = new List<GameObject>();
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>(StringComparer.OrdinalIgnoreCase);
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
-		static readonly List<Tuple<MonoBehaviour, string, float, float>> invokes = new List<Tuple<MonoBehaviour, string, float, float>>();
+		static readonly List<Tuple<MonoBehaviour, string, float>> invokes = new List<Tuple<MonoBehaviour, string, float>>();
 		static readonly List<Tuple<Object, float>> destroys = new List<Tuple<Object, float>>();
 		static readonly HashSet<Tuple<Collider, Collider>> touching = new HashSet<Tuple<Collider, Collider>>();
 		static readonly Dictionary<Tuple<Type, string>, MethodInfo> methods = new Dictionary<Tuple<Type, string>, MethodInfo>();
@@ -197,7 +196,7 @@ namespace UnityEngine
 		}
 
 		// ---- invoke and coroutines ----
-		internal static void AddInvoke(MonoBehaviour b, string method, float time, float rate) { invokes.Add(Tuple.Create(b, method, Time.time + time, rate)); }
+		internal static void AddInvoke(MonoBehaviour b, string method, float time) { invokes.Add(Tuple.Create(b, method, Time.time + time)); }
 		internal static void CancelInvoke(MonoBehaviour b, string method) { invokes.RemoveAll(x => x.Item1 == (object)b && (method == null || x.Item2 == method)); }
 		internal static bool IsInvoking(MonoBehaviour b, string method) { return invokes.Any(x => x.Item1 == (object)b && x.Item2 == method); }
 
@@ -270,7 +269,6 @@ namespace UnityEngine
 			foreach (var inv in invokes.Where(x => Time.time >= x.Item3).ToList())
 			{
 				if (!invokes.Remove(inv) || inv.Item1.destroyed) continue;
-				if (inv.Item4 >= 0) invokes.Add(Tuple.Create(inv.Item1, inv.Item2, inv.Item3 + Math.Max(inv.Item4, 1e-4f), inv.Item4));
 				MethodInfo m = Find(inv.Item1.GetType(), inv.Item2, 0);
 				if (m != null) Run(() => m.Invoke(inv.Item1, null), inv.Item1);
 				else Debug.LogError("Invoke: no method " + inv.Item2);

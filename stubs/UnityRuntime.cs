@@ -13,9 +13,6 @@ namespace UnityEngine
 {
 	[AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
 	[AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
-	[AttributeUsage(AttributeTargets.Field)] public class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
-	[AttributeUsage(AttributeTargets.Field)] public class TooltipAttribute : Attribute { public TooltipAttribute(string text) { } }
-	[AttributeUsage(AttributeTargets.Field)] public class HeaderAttribute : Attribute { public HeaderAttribute(string text) { } }
 	[AttributeUsage(AttributeTargets.Class)] public class ExecuteInEditMode : Attribute { }
 	[AttributeUsage(AttributeTargets.Class)] public class AddComponentMenu : Attribute { public AddComponentMenu(string menu) { } }
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
@@ -71,7 +68,6 @@ namespace UnityEngine
 	}
 
 	public enum SystemLanguage { English, French, German, Spanish, Italian, Portuguese, Russian, Arabic, Chinese, Japanese, Korean, Turkish, Unknown }
-	public enum RuntimePlatform { Android, IPhonePlayer, LinuxPlayer }
 
 	public static class Application
 	{
@@ -79,7 +75,6 @@ namespace UnityEngine
 		public static int targetFrameRate = 60;
 		public static string identifier = "com.example.streetball";
 		public static SystemLanguage systemLanguage = SystemLanguage.English;
-		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
 		public static bool isQuitting { get { return quitRequested; } }
 		public static string persistentDataPath
 		{
@@ -106,7 +101,6 @@ namespace UnityEngine
 		public static ILogger logger = new Logger();
 		static bool Verbose { get { return Environment.GetEnvironmentVariable("GAME_LOG") != null; } }
 		public static void Log(object message) { if (Verbose) Console.Error.WriteLine("[log] " + message); }
-		public static void LogWarning(object message) { Log(message); }
 		public static void LogError(object message) { if (Verbose) Console.Error.WriteLine("[error] " + message); }
 	}
 
@@ -152,10 +146,9 @@ namespace UnityEngine
 	// ---- cameras, physics ----
 	public class Camera : Behaviour
 	{
-		public float fieldOfView = 60, orthographicSize = 5, depth, nearClipPlane = 0.3f, farClipPlane = 1000;
+		public float fieldOfView = 60, orthographicSize = 5, depth, nearClipPlane = 0.3f;
 		public Rect rect = new Rect(0, 0, 1, 1);
 		public static Camera main { get { GameObject g = GameObject.FindGameObjectWithTag("MainCamera"); return g != null ? g.GetComponent<Camera>() : null; } }
-		public Ray ScreenPointToRay(Vector3 p) { return new Ray(transform.position, transform.forward); }
 		/// <summary>A plain projection: the point's offset from the camera, 100 pixels a unit, around the screen's centre.</summary>
 		public Vector3 WorldToScreenPoint(Vector3 p)
 		{
@@ -164,11 +157,6 @@ namespace UnityEngine
 		}
 	}
 
-	public struct Ray
-	{
-		public Vector3 origin, direction;
-		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction; }
-	}
 	public struct RaycastHit
 	{
 		public Collider collider;
@@ -179,10 +167,7 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		public static bool Raycast(Ray ray, out RaycastHit hit) { hit = new RaycastHit(); return false; }
-		public static bool Raycast(Ray ray, out RaycastHit hit, float distance) { hit = new RaycastHit(); return false; }
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance) { hit = new RaycastHit(); return false; }
-		public static RaycastHit[] RaycastAll(Ray ray) { return new RaycastHit[0]; }
 		public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float distance) { return new RaycastHit[0]; }
 		/// <summary>Moves each free body by its velocity: no gravity, no collisions.</summary>
 		internal static void Step(float dt)
@@ -196,7 +181,7 @@ namespace UnityEngine
 
 	public class Rigidbody : Component
 	{
-		public Vector3 velocity, angularVelocity;
+		public Vector3 velocity;
 		public bool isKinematic, useGravity = true;
 		public float mass = 1, drag;
 		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
@@ -314,9 +299,7 @@ namespace UnityEngine
 		public void PlayOneShot(AudioClip c) { played.Add(c != null ? c.name : "(none)"); }
 		public void PlayOneShot(AudioClip c, float volume) { PlayOneShot(c); }
 		public void Stop() { isPlaying = false; }
-		public void Pause() { isPlaying = false; }
 	}
-	public class AudioListener : Behaviour { public static float volume = 1; public static bool pause; }
 
 	// ---- textures and rendering ----
 	public enum TextureFormat { RGB24 = 3, RGBA32 = 4, DXT5 = 12 }
@@ -326,9 +309,7 @@ namespace UnityEngine
 	{
 		public Texture2D(int width, int height) { this.width = width; this.height = height; name = ""; }
 		public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height) { }
-		public bool LoadImage(byte[] data) { return data != null && data.Length > 0; }
 		public void Apply() { }
-		public byte[] EncodeToPNG() { return new byte[0]; }
 	}
 	public class Shader : Object { public static Shader Find(string name) { return new Shader { name = name }; } }
 	public class Material : Object
@@ -349,7 +330,6 @@ namespace UnityEngine
 		public Material[] materials = new Material[0];
 	}
 	public class MeshRenderer : Renderer { }
-	public class SkinnedMeshRenderer : Renderer { }
 	public class Sprite : Object
 	{
 		public Texture2D texture;
