@@ -1,6 +1,6 @@
 // The start: does what Unity does for the game (builds the scenes, runs frames, delivers taps, touches and
 // keys) and prints what is on screen. Commands, one a line: show, tap NAME-OR-PATH, wait SECONDS,
-// touch X Y, release, slide NAME VALUE, key escape.
+// touch X Y, release, slide NAME VALUE, type NAME-OR-PATH TEXT, key escape. PlayerPrefs are written when the input ends.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -103,6 +103,8 @@ public static class Game
 		if (control != null && control.enabled) parts.Add("touch=" + (control.pixelInset.x + control.pixelInset.width / 2) + "," + (control.pixelInset.y + control.pixelInset.height / 2));
 		UIToggle toggle = g.GetComponent<UIToggle>();
 		if (toggle != null) parts.Add("toggle=" + (toggle.value ? "on" : "off"));
+		foreach (AudioSource audio in g.GetComponents<AudioSource>())
+			if (audio.isPlaying) parts.Add("playing=" + (audio.clip != null ? audio.clip.name : "(none)"));
 		return parts.Count == 0 ? null : PathOf(g) + "  " + string.Join(" ", parts);
 	}
 
@@ -119,7 +121,7 @@ public static class Game
 		string seed = Environment.GetEnvironmentVariable("GAME_SEED");
 		if (seed != null) UnityEngine.Random.InitState(int.Parse(seed));
 		Boot();
-		Console.WriteLine("scene " + Application.loadedLevelName + " (commands: show, tap NAME, wait SECONDS, touch X Y, release, slide NAME VALUE, key escape)");
+		Console.WriteLine("scene " + Application.loadedLevelName + " (commands: show, tap NAME, wait SECONDS, touch X Y, release, slide NAME VALUE, type NAME TEXT, key escape)");
 		string line;
 		while (!Application.isQuitting && (line = Console.ReadLine()) != null)
 		{
@@ -143,9 +145,17 @@ public static class Game
 					if (slider == null) Console.WriteLine("no slider named " + nv[0]);
 					else { slider.value = float.Parse(nv[1], System.Globalization.CultureInfo.InvariantCulture); Frame(); }
 					break;
+				case "type":
+					// what an input field does as the user types: its label takes the text
+					string[] nt = arg.Split(new[] { ' ' }, 2);
+					UILabel field = Find(nt[0])?.GetComponent<UILabel>();
+					if (field == null) Console.WriteLine("no input field named " + nt[0]);
+					else { field.text = nt.Length > 1 ? nt[1] : ""; Frame(); }
+					break;
 				case "key": Input.PressKey(KeyCode.Escape); Frame(); break;
 				default: Console.WriteLine("unknown command " + w[0]); break;
 			}
 		}
+		PlayerPrefs.Save();
 	}
 }

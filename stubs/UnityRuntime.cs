@@ -90,7 +90,7 @@ namespace UnityEngine
 		public static void LoadLevel(string name) { Engine.LoadScene(name); }
 		public static AsyncOperation LoadLevelAsync(string name) { return Engine.LoadScene(name); }
 		public static void OpenURL(string url) { Console.WriteLine("[open url] " + url); }
-		public static void Quit() { quitRequested = true; Console.WriteLine("[application quit]"); }
+		public static void Quit() { quitRequested = true; PlayerPrefs.Save(); Console.WriteLine("[application quit]"); }
 	}
 
 	public interface ILogger { bool logEnabled { get; set; } }

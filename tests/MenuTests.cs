@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -16,6 +18,21 @@ public class MenuTests : GameTest
 		string printed = Printed(() => { Input.PressKey(KeyCode.Escape); Game.Frame(); });
 		Assert.Contains("[android] on_app_exit", printed);
 		Assert.True(Application.isQuitting);
+	}
+
+	[Fact]
+	public void TheStartTypesTheNameShowsTheMusicAndSavesWhenTheInputEnds()
+	{
+		PlayerPrefs.SetInt("TutorialGuide", 1);
+		GameConstants.saveMySelectedTeam(GameConstants.EUROPEAN_Continent, 0);
+		var old = Console.In;
+		Console.SetIn(new StringReader("wait 1\ntap Name\ntype Name Jordan\ntap SaveName\nshow\n"));
+		string printed;
+		try { printed = Printed(Game.Main); } finally { Console.SetIn(old); }
+		Assert.Contains("MenuMusic  playing=MenuLoop", printed);
+		Assert.Contains("HeaderMenu(Clone)/Jordan/Name  [tap] \"Jordan\"", printed);
+		Restart();
+		Assert.Equal("Jordan", GameConstants.getPlayerName());
 	}
 
 	[Fact]
