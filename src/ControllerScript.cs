@@ -18,7 +18,7 @@ public class ControllerScript : MonoBehaviour
 	}
 
 	public static int team1, team2;
-	public static string myRegion;
+	public static string myRegion = "Europe";
 	public static string team1Name, team2Name, tournamentPlaayingTeam = string.Empty, winningTeam;
 	public static bool matchDraw, isTorunament, isRatesUS = false, isGameEnd = false;
 	public static int rateCount = 1;

@@ -303,6 +303,7 @@ public class MainMenuListener : MonoBehaviour
 
         // The menu state is set before the new menu is created, and the main menu is destroyed
         // afterwards.
+        GameModeManager.mode = GameModeManager.GameMode.QUICK_MATCH;
         MenuManager.state = MenuManager.MenuState.STADIUM_SELECTION_MENU;
         MenuManager.previousState = MenuManager.MenuState.MAIN_MENU;
         Instantiate(Resources.Load("Menus/StadiumSelectMenu"));

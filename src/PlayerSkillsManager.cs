@@ -133,7 +133,7 @@ public class PlayerSkillsManager : MonoBehaviour {
 		} else {
 			CoinsAlertMenuListener.itemName = "球员技能";
 			GameConstants.neededCoins =  GameConstants.PlayerPrice[SubstitutePlayersList.subPlayerClicked]-GameConstants.getCoins ();
-			CoinsAlertMenuListener.itemCost = GameConstants.neededCoins;
+			CoinsAlertMenuListener.itemCost = GameConstants.PlayerPrice[SubstitutePlayersList.subPlayerClicked];
 			Instantiate (Resources.Load ("SubMenus/CoinsAlertDialog"));		
 		}	
 	}
@@ -214,7 +214,7 @@ public class PlayerSkillsManager : MonoBehaviour {
 			}
 		} else {
 			GameConstants.neededCoins = 20-GameConstants.getCoins();
-			CoinsAlertMenuListener.itemCost = GameConstants.neededCoins;
+			CoinsAlertMenuListener.itemCost = 20;
 			CoinsAlertMenuListener.itemName = "球员技能";
 			Instantiate (Resources.Load ("SubMenus/CoinsAlertDialog"));
 			

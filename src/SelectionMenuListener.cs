@@ -52,6 +52,7 @@ public class SelectionMenuListener : MainMenuListener
 			this.startWorldCup ();
 		} else if (GameConstants.coinsToUnlockWorldCup <= GameConstants.getCoins ()) {
 			this.isWorldcupGoingToUnlock = true;
+			this.isTournmaentGoingToUnlock = false;
 			AlertDialogManager.AlertDialogConfirmButtonClicked += new AlertDialogManager.OnClickEvent (this.AlertDialogConfirmButtonClicked);
 			AlertDialogManager.descriptionText = "世界杯报名费: \n" + GameConstants.coinsToUnlockWorldCup + " 金币";
 			AlertDialogManager.prizeValue = wcGameConstants.coinsToWinCup;
@@ -94,6 +95,7 @@ public class SelectionMenuListener : MainMenuListener
 			this.startTournament ();
 		} else if (GameConstants.coinsToUnlockTournament <= GameConstants.getCoins ()) {
 			this.isTournmaentGoingToUnlock = true;
+			this.isWorldcupGoingToUnlock = false;
 			AlertDialogManager.AlertDialogConfirmButtonClicked += new AlertDialogManager.OnClickEvent (this.AlertDialogConfirmButtonClicked);
 			AlertDialogManager.descriptionText = "比赛报名费: \n" + GameConstants.coinsToUnlockTournament + " 金币";
 			AlertDialogManager.prizeValue = GameConstants.coinsEarntournamentWin;

@@ -223,6 +223,13 @@ public class SettingsMenuListener : MonoBehaviour {
         MenuManager.state = MenuManager.MenuState.SETTING_MENU;
     }
 
+    void OnDestroy()
+    {
+        // The events are static: without this a later, unrelated alert runs the reset again.
+        AlertDialogManager.AlertDialogConfirmButtonClicked -= AlertDialogConfirmButtonClicked;
+        AlertDialogManager.AlertDialogCancelButtonClicked -= AlertDialogCancelButtonClicked;
+    }
+
     public void ChangeTeam()
     {
         // The state is set before the menu is created, and previousState records settings as the

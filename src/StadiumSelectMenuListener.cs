@@ -3,8 +3,8 @@ using UnityEngine;
 /// <summary>
 /// To be attached to the stadium selection menu. The stadium buttons are named by number; stadium 1
 /// is always open, the others only once unlocked (ControllerScript.isStadiumUnlock("stadium" + N)).
-/// Picking an open stadium keeps it and goes on to the versus menu in the mode already set, or in a
-/// quick match when none is set (the main menu's stadium button), since the versus menu has no unset mode.
+/// Picking an open stadium keeps it and goes on to the versus menu in the mode already set (a quick
+/// match from the main menu's stadium button).
 /// </summary>
 public class StadiumSelectMenuListener : MonoBehaviour
 {
@@ -25,8 +25,6 @@ public class StadiumSelectMenuListener : MonoBehaviour
 		if (number > 1 && !ControllerScript.isStadiumUnlock ("stadium" + number))
 			return;
 		ControllerScript.setCurrentSelectedStadium (number);
-		if (GameModeManager.mode == GameModeManager.GameMode.NONE)
-			GameModeManager.mode = GameModeManager.GameMode.QUICK_MATCH;
 		MenuManager.state = MenuManager.MenuState.VERSUS_MENU;
 		Instantiate (Resources.Load ("Menus/VersusMenu"));
 		Destroy (transform.root.gameObject);

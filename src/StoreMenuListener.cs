@@ -2,10 +2,19 @@ using UnityEngine;
 
 /// <summary>
 /// To be attached to the store menu, which opens over the menu it was called from. Each coin pack
-/// goes to the Android payment; closing goes back to MenuManager.previousState.
+/// goes to the Android payment; closing leaves the menus and the menu state as they were before.
 /// </summary>
 public class StoreMenuListener : MonoBehaviour
 {
+	MenuManager.MenuState state, previousState;
+
+	// Awake runs as the store is created, before its caller records the store's own state.
+	void Awake()
+	{
+		state = MenuManager.state;
+		previousState = MenuManager.previousState;
+	}
+
 	public void BuyPileOfCoins()
 	{
 		CcClass.do_pay(AndroidNativeConstants.INAPPKEY_PILE_OF_COINS);
@@ -32,13 +41,14 @@ public class StoreMenuListener : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The selection menu destroys itself when it opens the store, so it is built again; the main
-	/// menu and the header's menus stay alive underneath.
+	/// The selection menu's own Store button destroys that menu, so it is built again; the other
+	/// menus stay alive underneath.
 	/// </summary>
 	public void CloseButtonClicked()
 	{
-		MenuManager.state = MenuManager.previousState;
-		if (MenuManager.state == MenuManager.MenuState.SELECTION_MENU)
+		MenuManager.state = state;
+		MenuManager.previousState = previousState;
+		if (state == MenuManager.MenuState.SELECTION_MENU && FindObjectOfType<SelectionMenuListener>() == null)
 			Instantiate(Resources.Load("Menus/SelectionMenu"));
 		Destroy(transform.root.gameObject);
 	}

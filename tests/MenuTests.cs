@@ -144,4 +144,34 @@ public class MenuTests : GameTest
 		try { Assert.Contains("[open url] fb://", Printed(() => Tap("HeaderBar/Facebook"))); }
 		finally { System.Environment.SetEnvironmentVariable("GAME_ANDROID_PACKAGES", null); }
 	}
+
+	[Fact]
+	public void ASettingsResetDoesNotRunAgainOnALaterAlert()
+	{
+		Boot();
+		Tap("HeaderBar/Settings");
+		Tap("ResetKnockout");
+		Tap("OkButton");
+		Tap("SettingsMenu(Clone)/Close");
+		GameConstants.knockoutMatchNumber = 1;
+		Tap("Achievements");
+		Tap("Help");
+		Tap("OkButton");
+		Assert.Equal(1, GameConstants.knockoutMatchNumber);
+	}
+
+	[Fact]
+	public void ClosingTheHeadersStoreLeavesTheMenusAndTheirStateAsBefore()
+	{
+		Boot();
+		Tap("Play");
+		Tap("QuickGame");
+		Tap("HeaderBar/Store");
+		Tap("StoreMenu(Clone)/Close");
+		Tap("StadiumSelectMenu(Clone)/Back");
+		Tap("HeaderBar/Store");
+		Tap("StoreMenu(Clone)/Close");
+		Assert.Single(UnityEngine.Object.FindObjectsOfType<SelectionMenuListener>());
+		Assert.Equal(MenuManager.MenuState.SELECTION_MENU, MenuManager.state);
+	}
 }

@@ -109,4 +109,62 @@ public class TeamMenuTests : GameTest
 		Tap("Train");
 		Assert.Equal(200 - GameConstants.PlayerPrice[5] - 20, GameConstants.getCoins());
 	}
+
+	[Fact]
+	public void AtLaunchTheRegionMenuSavesAPickFromTheEuropeanTeamsItShows()
+	{
+		typeof(ControllerScript).TypeInitializer.Invoke(null, null); // its statics as a launch leaves them
+		Boot();
+		Tap("HeaderBar/Settings");
+		Tap("SettingsMenu(Clone)/ChangeTeam");
+		Tap("3");
+		Game.Wait(1);
+		Restart();
+		GameConstants.loadMySelectedTeam();
+		Assert.Equal(ControllerScript.EuropianTeams[2], GameConstants.mySelectedTeam);
+	}
+
+	[Fact]
+	public void TheWorldCupsOkBuysTheWorldCupAfterTheTournamentsDialogWasClosed()
+	{
+		GameConstants.updateCoins(500);
+		Boot();
+		Tap("Play");
+		Tap("Tournament");
+		Tap("AlertDialog(Clone)/Body/Close");
+		Tap("WorldCup");
+		Tap("OkButton");
+		Assert.True(GameConstants.isWorldcupUnlocked());
+		Assert.False(GameConstants.isTournamentUnlock());
+		Assert.Equal(500 - GameConstants.coinsToUnlockWorldCup, GameConstants.getCoins());
+	}
+
+	[Fact]
+	public void TheMainMenusStadiumGoesOnAsAQuickMatchAfterAKnockoutWasOpened()
+	{
+		Boot();
+		Tap("Play");
+		Tap("Knockout");
+		Tap("Back");
+		Tap("Back");
+		Tap("Stadium");
+		Tap("Back");
+		Assert.NotNull(GameObject.FindGameObjectWithTag("MainMenu"));
+		Tap("Stadium");
+		Tap("Stadiums/1");
+		Assert.Equal(GameModeManager.GameMode.QUICK_MATCH, GameModeManager.mode);
+	}
+
+	[Fact]
+	public void TheLineUpsCoinsAlertShowsThePlayersPrice()
+	{
+		GameConstants.updateCoins(30);
+		Boot();
+		Tap("Quick Mode");
+		Tap("TeamUpgrade");
+		Tap("LineUp/0");
+		Tap("Substitutes/6");
+		Tap("Unlock");
+		Assert.Equal(GameConstants.PlayerPrice[6].ToString(), Text("Body/ItemCost"));
+	}
 }
