@@ -713,9 +713,10 @@ public class InGameState : MonoBehaviour
 		GameConstants.CURRENT_ROUND_NUMBER = roundNumber;
 
 		Debug.Log("CURRENT_ROUND_NUMBER " +GameConstants.CURRENT_ROUND_NUMBER);
-		// The fifth notification ends the match. The summary menu is still built and positions are
-		// reset afterwards.
-		if (GameConstants.CURRENT_ROUND_NUMBER > 4) {
+		// The notification after the last round ends the match: the opponent's number of rounds in a
+		// quick match, as SummaryMenuManager counts, four in the other modes. The summary menu is
+		// still built and positions are reset afterwards.
+		if (GameConstants.CURRENT_ROUND_NUMBER > (GameModeManager.mode == GameModeManager.GameMode.QUICK_MATCH ? TeamManagementScript.NUMBER_OF_ROUNDS : 4)) {
 			gamefinished();
 			state = GameState.PREPARE_TO_KICK_OFF;
 		}

@@ -97,7 +97,7 @@ public class PauseMenuListener : MonoBehaviour {
 				GameAnalyticsManager.SendCustomEvent ("ManuallyEndMatch:others");
 			}
 			// These modes keep no bracket progress, so quitting simply returns to the main menu.
-			if(GameModeManager.mode == GameModeManager.GameMode.QUICK_MATCH||GameModeManager.mode == GameModeManager.GameMode.TRAINING||GameModeManager.mode == GameModeManager.GameMode.STORY)
+			if(GameModeManager.mode == GameModeManager.GameMode.QUICK_MATCH||GameModeManager.mode == GameModeManager.GameMode.TRAINING||GameModeManager.mode == GameModeManager.GameMode.STORY||GameModeManager.mode == GameModeManager.GameMode.WORLDMAP)
 			{
 				Time.timeScale=1;
 				mobileJoystick.SetActive (true);

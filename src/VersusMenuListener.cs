@@ -70,7 +70,7 @@ public class VersusMenuListener : MonoBehaviour {
 		}else if(GameModeManager.mode == GameModeManager.GameMode.KNOCKOUT){
 			// The opponent's strength comes from the distance to a mode-specific end match. For
 			// example, knockout match 7 gives tier 3.
-			setupOpponentTeams(Mathf.Abs(10-koGameConstants.suddenDeathMatchNumber));
+			setupOpponentTeams(Mathf.Abs(10-GameConstants.knockoutMatchNumber));
 			teamChangingWidget.SetActive(false);
 		}else if(GameModeManager.mode == GameModeManager.GameMode.TOURNAMENT){
 			// In tournament mode, match 1 gives tier 7 and match 8 gives tier 0.

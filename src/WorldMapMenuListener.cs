@@ -273,8 +273,9 @@ public class WorldMapMenuListener : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Marks the reward as belonging to the map level. The ad state is set only when an object
-	/// tagged UI exists.
+	/// Marks the reward as belonging to the map level and shows the rewarded video, whose reward
+	/// unlocks the offered team and draws the team list again. The ad state is set only when an
+	/// object tagged UI exists.
 	/// </summary>
 	public void watchVideoButton ()
 	{
@@ -285,7 +286,10 @@ public class WorldMapMenuListener : MonoBehaviour
 		if (uiObject != null) {
 			AdConstants.currentState = AdConstants.States.OnRewarded;
 		}
-
+		CcClass.post_show_video (() => {
+			unlockCountry ();
+			SelectContinent (continentParent.transform.Find (GameConstants.selectedContinent).gameObject);
+		}, 1L);
 	}
 
 	/// <summary>

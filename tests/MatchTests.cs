@@ -35,6 +35,17 @@ public class MatchTests : GameTest
 	}
 
 	[Fact]
+	public void AQuickMatchAgainstATwoRoundOpponentIsCountedAfterItsTwoRounds()
+	{
+		UnityEngine.Random.InitState(3); // draws an Oceania opponent, whose tier plays two rounds
+		StartQuickMatch();
+		Assert.Equal(2, TeamManagementScript.NUMBER_OF_ROUNDS);
+		PlayToTheEnd(defend: true, "MatchEndMenu_Quick(Clone)");
+		Assert.Equal(3, GameConstants.CURRENT_ROUND_NUMBER);
+		Assert.Equal(1, ControllerScript.totalNumberOfMatchesPlayed());
+	}
+
+	[Fact]
 	public void WithoutTheUsersDefenceTheOpponentsWin()
 	{
 		StartQuickMatch();

@@ -136,4 +136,45 @@ public class ModeTests : GameTest
 		Assert.Equal(1, GameConstants.MapLevelNo);
 		Assert.NotNull(GameObject.Find("VersusMenu(Clone)"));
 	}
+
+	[Fact]
+	public void TheWorldMapsVideoOpensTheNextTeam()
+	{
+		GameConstants.unlockWorldCup();
+		Boot();
+		Tap("Play");
+		Tap("WorldCup");
+		Tap("Continents/America");
+		Tap("WatchVideo");
+		Assert.True(GameConstants.isItemUnlocked(GameConstants.AMERICAN_Continent + GameConstants.UNDER_SCOURE + 1));
+		Assert.NotNull(Game.Find("Countries/2/WatchVideo"));
+	}
+
+	[Fact]
+	public void TheKnockoutOpponentsStrengthFollowsTheRound()
+	{
+		GameConstants.knockoutPlayingTeams.AddRange(new[] { "RCK", "BUL", "WAR" });
+		GameConstants.knockoutMatchNumber = 1;
+		GameConstants.SaveKnockoutStaticVariablesValue();
+		OpenKnockout();
+		Tap("Items/Next");
+		Tap("Stadiums/1");
+		Assert.Equal("60%", Text("Opponent/Defense/Value")); // the semi-final's tier; the first round's gives 70%
+	}
+
+	[Fact]
+	public void EndMatchInAWorldMapMatchReturnsToTheMainMenu()
+	{
+		GameConstants.unlockWorldCup();
+		Boot();
+		Tap("Play");
+		Tap("WorldCup");
+		Tap("Continents/America");
+		Tap("Countries/0");
+		PlayFromTheVersusMenu();
+		Tap("Pause");
+		Tap("EndMatch");
+		Game.Wait(0.5f);
+		Assert.Equal("MainMenuScene", Application.loadedLevelName);
+	}
 }
