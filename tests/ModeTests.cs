@@ -18,6 +18,15 @@ public class ModeTests : GameTest
 		Tap("Knockout");
 	}
 
+	/// <summary>A run saved at that round, then the bracket opened as a returning player does.</summary>
+	static void OpenSavedKnockout(int round)
+	{
+		GameConstants.knockoutPlayingTeams.AddRange(new[] { "RCK", "BUL", "WAR" });
+		GameConstants.knockoutMatchNumber = round;
+		GameConstants.SaveKnockoutStaticVariablesValue();
+		OpenKnockout();
+	}
+
 	[Fact]
 	public void AKnockoutWinMovesToTheNextRoundAndReopensTheBracket()
 	{
@@ -54,10 +63,7 @@ public class ModeTests : GameTest
 	[Fact]
 	public void WinningTheKnockoutFinalPaysThePrize()
 	{
-		GameConstants.knockoutPlayingTeams.AddRange(new[] { "RCK", "BUL", "WAR" });
-		GameConstants.knockoutMatchNumber = 2;
-		GameConstants.SaveKnockoutStaticVariablesValue();
-		OpenKnockout();
+		OpenSavedKnockout(2);
 		Assert.Equal("Final", Text("Items/Title"));
 		Tap("Items/Next");
 		Tap("Stadiums/1");
@@ -153,10 +159,7 @@ public class ModeTests : GameTest
 	[Fact]
 	public void TheKnockoutOpponentsStrengthFollowsTheRound()
 	{
-		GameConstants.knockoutPlayingTeams.AddRange(new[] { "RCK", "BUL", "WAR" });
-		GameConstants.knockoutMatchNumber = 1;
-		GameConstants.SaveKnockoutStaticVariablesValue();
-		OpenKnockout();
+		OpenSavedKnockout(1);
 		Tap("Items/Next");
 		Tap("Stadiums/1");
 		Assert.Equal("60%", Text("Opponent/Defense/Value")); // the semi-final's tier; the first round's gives 70%
