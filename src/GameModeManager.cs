@@ -28,7 +28,7 @@ public class GameModeManager : MonoBehaviour
 
     }
 
-    void Star()
+    void Start()
     {
         GameConstants.LoadKnockoutStaticVariablesValue();
         Debug.Log("tournament satatic variables are loaded. ");

@@ -127,6 +127,9 @@ public class PlayerLineUpManager : MonoBehaviour {
 
 	public void loadPlayerList () {
 		PlayerListStorage.plistLoad ();
+		// A list already saved or held is kept; new players are drawn only when there is none.
+		if (GameConstants.teamPlayerList.Count > 0)
+			return;
 		TeamManagement t;
 		// Integer Random.Range excludes its max, so slots 0–4 get stats like 30–49 and 40–59,
 		// while slots 5–9 get higher ranges.

@@ -16,8 +16,8 @@ public class WorldMapMenuListener : MonoBehaviour
 	public GameObject[] continentLocks,regionTeams,teamLocks;
 	private int index,limit;
 	/// <summary>
-	/// Static so the static unlockCountry can read it later. It is set in SelectContinent to the
-	/// index just after the highest unlocked team.
+	/// Static so the static unlockCountry can read it later. It is set in SelectContinent and
+	/// SelectContinentAgain to the index just after the highest unlocked team.
 	/// </summary>
 	private static int currentUnlockCountry;
 	/// <summary>
@@ -351,16 +351,17 @@ public class WorldMapMenuListener : MonoBehaviour
 				}
 			}
 
-			// Here keys are read from 1 to limit, and key continent_i drives slot i-1, for example
-			// "Asia_3" controls slot 2. currentUnlockCountry is left as the last SelectContinent
-			// set it.
+			// Here i runs from 1 to limit and drives slot i-1, whose key is the zero-based
+			// continent_(i-1) as in SelectContinent, for example "Asia_2" controls slot 2. The video
+			// button and currentUnlockCountry go to slot i, the one after the unlocked slot.
 			for (int i=1; i<=limit; i++) {
-				if (GameConstants.isItemUnlocked (continentName + "_" + i)) {
-					GameConstants.lastCountryUnlocked = i;
+				if (GameConstants.isItemUnlocked (continentName + "_" + (i - 1))) {
+					GameConstants.lastCountryUnlocked = i - 1;
 					teamLocks [i - 1].SetActive (false);
 					teamPointer.transform.parent = teamLocks [i - 1].transform.parent.transform;
 					teamPointer.transform.localPosition = new Vector3 (teamLocks [i - 1].transform.position.x-70, teamLocks [i - 1].transform.position.y, teamLocks [i - 1].transform.position.z);
 					if (i < limit) {
+						currentUnlockCountry = i;
 						watchVideoButtonSprite.transform.parent = teamLocks [i].transform.parent.transform;
 						watchVideoButtonSprite.transform.localPosition = new Vector3 (teamLocks [i].transform.position.x, teamLocks [i].transform.position.y, teamLocks [i].transform.position.z);
 					} else {
@@ -380,7 +381,7 @@ public class WorldMapMenuListener : MonoBehaviour
 
 	/// <summary>
 	/// Unlocks selectedContinent + "_" + currentUnlockCountry, so both must still hold the values
-	/// from the last SelectContinent call. Resets the reward state afterwards.
+	/// from the last SelectContinent or SelectContinentAgain call. Resets the reward state afterwards.
 	/// </summary>
 	public static void unlockCountry ()
 	{ 

@@ -107,6 +107,21 @@ public class GameStateTests : GameTest
 	}
 
 	[Fact]
+	public void TheLineUpOpenedAgainKeepsAndSavesTenPlayers()
+	{
+		Boot();
+		Tap("Play");
+		Tap("QuickGame");
+		Tap("Stadiums/1");
+		Tap("TeamUpgrade");
+		Tap("Back");
+		Tap("TeamUpgrade");
+		Assert.Equal(10, GameConstants.teamPlayerList.Count);
+		PlayerListStorage.plistLoad();
+		Assert.Equal(10, GameConstants.teamPlayerList.Count);
+	}
+
+	[Fact]
 	public void ThePlayerListBinderRefusesForeignTypes()
 	{
 		PlayerListStorage.plistSave(new ArrayList { new System.Version(1, 2) });

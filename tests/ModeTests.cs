@@ -61,6 +61,20 @@ public class ModeTests : GameTest
 	}
 
 	[Fact]
+	public void TheGameModeManagerLoadsTheSavedKnockoutWhenItStarts()
+	{
+		GameConstants.knockoutPlayingTeams.AddRange(new[] { "RCK", "BUL", "WAR" });
+		GameConstants.knockoutMatchNumber = 1;
+		GameConstants.SaveKnockoutStaticVariablesValue();
+		GameConstants.knockoutPlayingTeams.Clear();
+		GameConstants.knockoutMatchNumber = 0;
+		new GameObject("GameModeManager").AddComponent<GameModeManager>();
+		Game.Frame();
+		Assert.Equal(1, GameConstants.knockoutMatchNumber);
+		Assert.Equal(3, GameConstants.knockoutPlayingTeams.Count);
+	}
+
+	[Fact]
 	public void WinningTheKnockoutFinalPaysThePrize()
 	{
 		OpenSavedKnockout(2);
@@ -154,6 +168,21 @@ public class ModeTests : GameTest
 		Tap("WatchVideo");
 		Assert.True(GameConstants.isItemUnlocked(GameConstants.AMERICAN_Continent + GameConstants.UNDER_SCOURE + 1));
 		Assert.NotNull(Game.Find("Countries/2/WatchVideo"));
+	}
+
+	[Fact]
+	public void TheWorldMapsListDrawnAgainShowsTheUnlockedTeamsAndItsVideoOpensTheNext()
+	{
+		GameConstants.unlockWorldCup();
+		Boot();
+		Tap("Play");
+		Tap("WorldCup");
+		Tap("Continents/America");
+		GameConstants.unlockItem(GameConstants.AMERICAN_Continent + GameConstants.UNDER_SCOURE + 1);
+		WorldMapMenuListener.share.SelectContinentAgain(GameConstants.AMERICAN_Continent);
+		Assert.Equal(new[] { false, false, true }, WorldMapMenuListener.share.teamLocks.Take(3).Select(l => l.activeSelf));
+		Tap("WatchVideo");
+		Assert.True(GameConstants.isItemUnlocked(GameConstants.AMERICAN_Continent + GameConstants.UNDER_SCOURE + 2));
 	}
 
 	[Fact]
