@@ -25,7 +25,7 @@ public class PlayerListStorage : MonoBehaviour {
 	/// </summary>
 	public static void plistSave(ArrayList playerList){
 		BinaryFormatter formatter = new BinaryFormatter ();
-		FileStream plist = File.Create (Application.persistentDataPath + "/PlayerListInfo.dat");
+		using FileStream plist = File.Create (Application.persistentDataPath + "/PlayerListInfo.dat");
 
 		formatter.Serialize (plist, playerList);
 
@@ -41,7 +41,7 @@ public class PlayerListStorage : MonoBehaviour {
 		if (File.Exists (Application.persistentDataPath + "/PlayerListInfo.dat")) {
 			BinaryFormatter formatter = new BinaryFormatter ();
 			formatter.Binder = new PlayerListBinder ();
-			FileStream plist = File.Open (Application.persistentDataPath + "/PlayerListInfo.dat", FileMode.Open);
+			using FileStream plist = File.Open (Application.persistentDataPath + "/PlayerListInfo.dat", FileMode.Open);
 			GameConstants.teamPlayerList = (ArrayList)formatter.Deserialize(plist);
 
 			plist.Close ();

@@ -63,7 +63,6 @@ public class TournamentMatchEndMenuManager : MonoBehaviour {
 		dispayStoreItemDialog();
         // in case of last match, we have to find a winner
 		if(GameConstants.tournamentMatchNumber == 8){
-			GameAnalyticsManager.SendCustomEvent("tournament:win");
 			FindWinner();
 			Destroy(nextMatchButton);
 			Destroy(restartButton);
@@ -186,6 +185,8 @@ public class TournamentMatchEndMenuManager : MonoBehaviour {
         Time.timeScale = 1;
 		// The confirm and cancel handlers subscribe to static events. OnDestroy removes them so a
 		// destroyed screen is not called later.
+		AlertDialogManager.AlertDialogConfirmButtonClicked -= AlertDialogDeductCoinsConfirmButonClicked;
+		AlertDialogManager.AlertDialogCancelButtonClicked -= AlertDialogDeductCoinsCancelButtonClicked;
 		AlertDialogManager.AlertDialogConfirmButtonClicked += new AlertDialogManager.OnClickEvent(this.AlertDialogDeductCoinsConfirmButonClicked);
 		AlertDialogManager.AlertDialogCancelButtonClicked += new AlertDialogManager.OnClickEvent(this.AlertDialogDeductCoinsCancelButtonClicked);
 		AlertDialogManager.descriptionText = GameConstants.coinsToRestartKnockoutMatch +  " coins will be deduct ";
@@ -309,6 +310,7 @@ public class TournamentMatchEndMenuManager : MonoBehaviour {
 	}
 	
 	private void YouWon() {
+		GameAnalyticsManager.SendCustomEvent("tournament:win");
         if (!AchievementManager.IsAchievementUnlock(AchievementManager.AchievementNames.WINTOURNAMENT)) {
             AchievementManager.UnlockAchievement(AchievementManager.AchievementNames.WINTOURNAMENT);
         }

@@ -23,7 +23,7 @@ public class wcEndMatchSummary : MonoBehaviour {
 		Time.timeScale = 0;
 		goalsLabel.text = Camera.main.GetComponent<InGameState >().score_local +"-"+Camera.main.GetComponent<InGameState >().score_visiting ;
 
-		if(ControllerScript.winningTeam.Equals(ControllerScript.team1))
+		if(ControllerScript.winningTeam.Equals(GameConstants.mySelectedTeam))
 		{
 			isPlayerWonMatch=true;
 		}
@@ -140,7 +140,7 @@ public class wcEndMatchSummary : MonoBehaviour {
 		
 		for(int m=0; m<teamResult.Length;m=m+2){
 			
-			int x = UnityEngine.Random.Range (0,2);
+			int x = UnityEngine.Random.Range (0,3);
 			
 			switch(x)
 			{
@@ -344,7 +344,7 @@ public class wcEndMatchSummary : MonoBehaviour {
 		}
 		wcGameConstants.wcSavetournamentStaticVariablesValue();
 	
-		if(wcGameConstants.wcknockoutMatch==3)
+		if(wcGameConstants.wcknockoutMatch==3 && isPlayerWonMatch)
 		{
 			
 			
@@ -370,7 +370,7 @@ public class wcEndMatchSummary : MonoBehaviour {
 	public void QuitMatchButtonClicked()
 	{
 		Time.timeScale = 1;
-		if(wcGameConstants.wcknockoutMatch==3)
+		if(wcGameConstants.wcknockoutMatch==3 && isPlayerWonMatch)
 		{
 			Instantiate(Resources.Load("Menus/VictoryMenu"));
 			Destroy(transform.root.gameObject);
@@ -393,10 +393,10 @@ public class wcEndMatchSummary : MonoBehaviour {
 				if((wcGameConstants.wcMatchNumber <=3)&&(wcGameConstants.wcknockoutMatch==0)){
 				
 					assigntournamentPoints();
+					wcGameConstants.wcMatchNumber++;
 					assigntournamentPointsToOtherTeams();
 					assigntournamentPointsToMyGroupTeams();
 					
-					wcGameConstants.wcMatchNumber++;
 				}
 				wcGameConstants.wcSavetournamentStaticVariablesValue();
 	 

@@ -326,6 +326,7 @@ public class wcGroupStage : MonoBehaviour
 		// Once the knockouts are finished, going back offers a full reset instead of returning to
 		// the menu.
 		if (wcGameConstants.wcknockoutMatch == 3) {
+			AlertDialogManager.AlertDialogConfirmButtonClicked -= resetWorldCupAllSettings;
 			AlertDialogManager.AlertDialogConfirmButtonClicked += resetWorldCupAllSettings;
 			AlertDialogManager.descriptionText = "reset the tournament? all changes will be lost.";
 			AlertDialogManager.enableCloseButton = true;
@@ -351,6 +352,11 @@ public class wcGroupStage : MonoBehaviour
 		resetCount = 0;
 		Destroy (transform.root.gameObject);
 		// Unsubscribe so the static event does not keep calling a destroyed screen.
+		AlertDialogManager.AlertDialogConfirmButtonClicked -= resetWorldCupAllSettings;
+	}
+
+	void OnDestroy ()
+	{
 		AlertDialogManager.AlertDialogConfirmButtonClicked -= resetWorldCupAllSettings;
 	}
 

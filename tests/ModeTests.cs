@@ -146,6 +146,22 @@ public class ModeTests : GameTest
 	}
 
 	[Fact]
+	public void BackTappedTwiceAfterTheWorldCupResetsItOnce()
+	{
+		Boot();
+		GameObject screen = new GameObject("wcGroupStage");
+		screen.SetActive(false); // its labels are not there, so it does not start
+		wcGroupStage stage = screen.AddComponent<wcGroupStage>();
+		wcGameConstants.wcknockoutMatch = 3;
+		stage.backButtonClicked();
+		stage.backButtonClicked();
+		int menuLoads = 0;
+		Engine.RegisterScene("MainMenuScene", () => menuLoads++);
+		Tap("OkButton");
+		Assert.Equal(1, menuLoads);
+	}
+
+	[Fact]
 	public void TheLevelMapOpensTheVersusMenuOnlyForAReachedLevel()
 	{
 		Boot();
