@@ -101,7 +101,7 @@ public class Camera_Game : MonoBehaviour
 		
 		oldPos = mainCam.position;
 		Vector3 pos = Vector3.zero;
-		if (state == CameraState.NORMAL) {
+		if (state == CameraState.NORMAL || state == CameraState.ABOVE || state == CameraState.FAR) {
 			// pos uses last frame's target before target moves to the ball, so the camera trails
 			// by one frame.
 			if (!sphere.owner) {
@@ -198,7 +198,7 @@ public class Camera_Game : MonoBehaviour
 					// During THROW_IN_CHASING the view turns toward the owner's facing, 10% per
 					// frame.
 					mainCam.rotation = Quaternion.Slerp (mainCam.rotation, ballOwner.rotation, smoothTime);
-					oldTarget = new Vector3(mainCam.rotation.x, mainCam.rotation.y, mainCam.rotation.z);
+					oldTarget = ballOwner.position;
 					raycastCamera ();
 					mainCam.position = (mainCam.rotation * Vector3.back * (targetOffsetPos.z-1)) + ballOwner.position + Vector3.up * 4f;
 				}

@@ -187,6 +187,7 @@ public class InGameState : MonoBehaviour
 				players[i].SetActive(false);
 			}
 			Destroy(opponentParent);
+			oponents = new GameObject[0];
 		}
 		roundCounterLabelObject = GameObject.FindGameObjectWithTag("RoundCounter").GetComponent<UILabel>();
 		LoadTeams();
@@ -612,7 +613,7 @@ public class InGameState : MonoBehaviour
 		// With no valid target the first teammate is chosen, or the second if the first is the
 		// source. This needs at least two entries.
 		if (distanceTo == 1000) {
-			if (res != _players[0]) {
+			if (trans.gameObject != _players[0]) {
 				res = _players[0];
 			} else {
 				res = _players[1];

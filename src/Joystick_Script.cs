@@ -50,7 +50,8 @@ public class Joystick_Script : MonoBehaviour
     private Vector2 guiCenter;
 
     /// <summary>
-    /// Shared by all instances. The first Awake fills it once, and later joysticks reuse it.
+    /// Shared by all instances. The first Awake fills it, and later joysticks reuse it until one is
+    /// destroyed (as a scene unloads); the next Awake then fills it again.
     /// </summary>
     private static List<Joystick_Script> joysticks;
     private static bool enumeratedJoysticks = false;
@@ -145,6 +146,11 @@ public class Joystick_Script : MonoBehaviour
 			guiBoundary.max.y = defaultRect.y + guiTouchOffset.y;
 		}
 	}
+
+    private void OnDestroy()
+    {
+        enumeratedJoysticks = false;
+    }
 
     public void Enable()
     {

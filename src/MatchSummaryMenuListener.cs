@@ -107,6 +107,7 @@ public class MatchSummaryMenuListener : MonoBehaviour
     {
         if (gameObject.name.Equals("MainMenuButton"))
         {
+            Time.timeScale = 1f;
             ControllerScript.LoadMenuScene();
 		}
 		else if (gameObject.name.Equals("RematchButton")){

@@ -106,12 +106,14 @@ public class PauseMenuListener : MonoBehaviour {
 			}
 			else if(GameModeManager.mode == GameModeManager.GameMode.KNOCKOUT)
 			{
-			
+				Time.timeScale=1;
+				mobileJoystick.SetActive (true);
 				// Knockout and tournament save their progress before the menu loads.
 				AlertDialogConfirmButtonClicked();
 			}
 			else if (GameModeManager.mode == GameModeManager.GameMode.TOURNAMENT) {
-				
+				Time.timeScale=1;
+				mobileJoystick.SetActive (true);
 				AlertDialogtournamentConfirmButtonClicked();
 			}
 			else if(GameModeManager.mode== GameModeManager.GameMode.WORLDCUP || GameModeManager.mode== GameModeManager.GameMode.QUARTERFINAL)

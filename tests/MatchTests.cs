@@ -163,4 +163,97 @@ public class MatchTests : GameTest
 		Game.Wait(1);
 		Assert.True(Camera.main.transform.position.y > followed.y);
 	}
+
+	[Fact]
+	public void TheFarCameraFollowsTheBall()
+	{
+		StartQuickMatch();
+		Game.Wait(4);
+		Camera_Game.state = Camera_Game.CameraState.FAR;
+		Camera.main.GetComponent<Camera_Game>().updateCameraStates();
+		Game.Wait(3);
+		Transform followed = Game_.sphere.owner != null ? Game_.sphere.owner.transform : Game_.sphere.transform;
+		Assert.InRange(Camera.main.transform.position.x - followed.position.x, -45f, -35f);
+	}
+
+	[Fact]
+	public void ATrainingMatchGoesOnAfterAScoreWhenTheMatchStartsBeforeTheTrainingSettings()
+	{
+		Boot();
+		Game.Find("Training").SendMessage("OnClick"); // the court is built, nothing on it has started
+		// Unity may start InGameState first: it then finds the opponents and removes them itself.
+		TrainingMatchSettings settings = UnityEngine.Object.FindObjectOfType<TrainingMatchSettings>();
+		settings.enabled = false;
+		Game.Frame();
+		settings.enabled = true;
+		for (int i = 0; i < 2000 && Game_.score_local == 0; i++) Game.Frame();
+		Assert.Equal(InGameState.GameState.SCORED, Game_.state);
+		for (int i = 0; i < 400 && Game_.state == InGameState.GameState.SCORED; i++) Game.Frame();
+		Assert.NotEqual(InGameState.GameState.SCORED, Game_.state);
+	}
+
+	[Fact]
+	public void JoysticksOfALaterSceneReleaseAFingerThatMovesToAnother()
+	{
+		StartQuickMatch();
+		Tap("Pause");
+		Tap("EndMatch");
+		GameObject pads = new GameObject("Pads");
+		pads.SetActive(false);
+		Joystick_Script[] sticks = new Joystick_Script[2];
+		for (int i = 0; i < 2; i++)
+		{
+			GameObject g = new GameObject("Stick" + i);
+			g.tag = "joystick";
+			g.transform.parent = pads.transform;
+			GUITexture gui = g.AddComponent<GUITexture>();
+			gui.texture = new Texture2D(2, 2);
+			gui.pixelInset = new Rect(100 + 300 * i, 100, 200, 200);
+			sticks[i] = g.AddComponent<Joystick_Script>();
+		}
+		pads.SetActive(true);
+		Game.Touch(200, 200);
+		Game.Frame();
+		Game.Touch(500, 200);
+		Game.Frame();
+		Assert.False(sticks[0].isFingerDown);
+		Assert.True(sticks[1].isFingerDown);
+	}
+
+	[Fact]
+	public void TheSummarysMainMenuButtonLetsTimeRunAgain()
+	{
+		StartQuickMatch();
+		GameObject logo = new GameObject("LostLogo");
+		logo.AddComponent<UISprite>();
+		logo.AddComponent<MatchSummaryMenuListener>();
+		GameObject button = new GameObject("MainMenuButton");
+		button.AddComponent<BoxCollider>();
+		button.AddComponent<MatchSummaryMenuListener>();
+		Game.Frame();
+		Assert.Equal(0, Time.timeScale);
+		Assert.True(Game.Tap("MainMenuButton"));
+		Assert.Equal("MainMenuScene", Application.loadedLevelName);
+		Assert.Equal(1, Time.timeScale); // the menu's first frame already runs
+	}
+
+	[Theory]
+	[InlineData("Knockout")]
+	[InlineData("Tournament")]
+	public void EndMatchInABracketMatchLetsTimeRunInTheMenu(string mode)
+	{
+		GameConstants.unLockTournament();
+		Boot();
+		Tap("Play");
+		Tap(mode);
+		if (mode == "Knockout") { Tap("Items/Next"); Tap("Stadiums/1"); }
+		else Tap("TournamentLevelsMenu(Clone)/Next");
+		PlayerPrefs.SetInt("GamePlayTimeCounter", 1);
+		Tap("btnPlay");
+		Game.Wait(0.5f);
+		Tap("Pause");
+		Assert.True(Game.Tap("EndMatch"));
+		Assert.Equal("MainMenuScene", Application.loadedLevelName);
+		Assert.Equal(1, Time.timeScale); // the menu's first frame already runs
+	}
 }
