@@ -45,8 +45,11 @@ public class AlertDialogManager : MonoBehaviour
     public void closeButtonClicked()
     {
         Debug.Log("cancel button click");
-        // Closing drops all confirm subscribers, so none fire on a later dialog.
+        if (AlertDialogCancelButtonClicked != null)
+            AlertDialogCancelButtonClicked();
+        // Closing drops all subscribers, so none fire on a later dialog.
         AlertDialogConfirmButtonClicked = null;
+        AlertDialogCancelButtonClicked = null;
         // Destroys the whole root hierarchy, not just this object.
         GameObject.Destroy(transform.root.gameObject);
     }
@@ -54,10 +57,11 @@ public class AlertDialogManager : MonoBehaviour
     public void okButtonClicked()
     {
         Debug.Log("ok button taped on alertbox");
-        // Confirm subscribers run before the dialog is destroyed. Only cancel subscribers are
-        // cleared here, so confirm subscribers stay attached.
+        // Confirm subscribers run before the dialog is destroyed. Then all subscribers are
+        // cleared, so none fire on a later dialog.
         if (AlertDialogConfirmButtonClicked != null)
             AlertDialogConfirmButtonClicked();
+        AlertDialogConfirmButtonClicked = null;
         AlertDialogCancelButtonClicked = null;
         GameObject.Destroy(transform.root.gameObject);
     }

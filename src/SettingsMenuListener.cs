@@ -216,10 +216,7 @@ public class SettingsMenuListener : MonoBehaviour {
 
     void AlertDialogCancelButtonClicked()
     {
-        if (isKnockoutAlertDialog)
-            koGameConstants.SuddenDeathQuitAndResetStaticVariables();
-        else
-            GameConstants.tournamentQuitAndResetStaticVariables();
+        // Cancel keeps the progress.
         MenuManager.state = MenuManager.MenuState.SETTING_MENU;
     }
 

@@ -174,4 +174,33 @@ public class MenuTests : GameTest
 		Assert.Single(UnityEngine.Object.FindObjectsOfType<SelectionMenuListener>());
 		Assert.Equal(MenuManager.MenuState.SELECTION_MENU, MenuManager.state);
 	}
+
+	[Fact]
+	public void TheAlertsOkRunsConfirmOnlyOnceAndItsCloseRunsCancel()
+	{
+		Boot();
+		int ok = 0, cancel = 0;
+		AlertDialogManager.enableCloseButton = true;
+		AlertDialogManager.AlertDialogConfirmButtonClicked += () => ok++;
+		UnityEngine.Object.Instantiate(Resources.Load("SubMenus/AlertDialog"));
+		Tap("OkButton");
+		UnityEngine.Object.Instantiate(Resources.Load("SubMenus/AlertDialog"));
+		Tap("OkButton");
+		Assert.Equal(1, ok);
+		AlertDialogManager.AlertDialogCancelButtonClicked += () => cancel++;
+		UnityEngine.Object.Instantiate(Resources.Load("SubMenus/AlertDialog"));
+		Tap("AlertDialog(Clone)/Body/Close");
+		Assert.Equal(1, cancel);
+	}
+
+	[Fact]
+	public void ClosingASettingsResetDialogKeepsTheProgress()
+	{
+		Boot();
+		GameConstants.knockoutMatchNumber = 2;
+		Tap("HeaderBar/Settings");
+		Tap("ResetKnockout");
+		Tap("AlertDialog(Clone)/Body/Close");
+		Assert.Equal(2, GameConstants.knockoutMatchNumber);
+	}
 }
