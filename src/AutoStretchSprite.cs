@@ -42,20 +42,19 @@ public class AutoStretchSprite : MonoBehaviour
 		Vector3 v3 = new Vector3(1.0f,1.0f,1.0f);
 		if(keepAspect)
 		{
-			Vector2 aspect = new Vector2(width/height, height/width);
-			// Scales by the larger of the two ratios so the sprite covers the screen. The other
-			// axis overflows and keeps the aspect ratio.
+			// Scales both axes by the larger of the two ratios so the sprite covers the screen. The
+			// other axis overflows and keeps the aspect ratio.
 			if(worldScreenWidth/width > worldScreenHeight/height)
 			{
 				//width
 				v3.x = worldScreenWidth/width;
-				v3.y = v3.x*aspect.y;
+				v3.y = v3.x;
 			}
 			else
 			{
 				//height
 				v3.y = worldScreenHeight/height;
-				v3.x = v3.y*aspect.x;
+				v3.x = v3.y;
 			}
 		}
 		else

@@ -31,7 +31,7 @@ public class TeamSelectionManager : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		
+		arrayOfTeamLogo = ControllerScript.getArrayOfTeams ();
 	}
 	
 	
@@ -88,7 +88,7 @@ public class TeamSelectionManager : MonoBehaviour {
 		indexOfTeam1 = arrayOfTeamLogo.Length-1;
 		
 		if(indexOfTeam1%arrayOfTeamLogo.Length == indexOfTeam2%arrayOfTeamLogo.Length)
-            indexOfTeam1 = indexOfTeam1-1;
+            indexOfTeam1 = (indexOfTeam1-1+arrayOfTeamLogo.Length)%arrayOfTeamLogo.Length;
 		
 		
 		
@@ -110,7 +110,7 @@ public class TeamSelectionManager : MonoBehaviour {
 		indexOfTeam2 = arrayOfTeamLogo.Length-1;
 		
 		if(indexOfTeam2%arrayOfTeamLogo.Length == indexOfTeam1%arrayOfTeamLogo.Length)
-            indexOfTeam2 = indexOfTeam2-1;
+            indexOfTeam2 = (indexOfTeam2-1+arrayOfTeamLogo.Length)%arrayOfTeamLogo.Length;
 		
 		
 		

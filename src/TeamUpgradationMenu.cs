@@ -72,7 +72,7 @@ public class TeamUpgradationMenu : MonoBehaviour
 		}
 
 		if (TeamManagementScript.getMyTeamQuickness () < 7) {
-			quicknessNextLevel.value = TeamManagementScript.getMyTeamQuickness () * 12.85f/100 + 0.05f;
+			quicknessNextLevel.value = (TeamManagementScript.getMyTeamQuickness () + 0.2f) * 12.85f/100;
 			buyQuicknessWidget.SetActive(true);
 		}
 		else

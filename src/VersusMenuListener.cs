@@ -56,7 +56,7 @@ public class VersusMenuListener : MonoBehaviour {
 		}
 		if(GameModeManager.mode == GameModeManager.GameMode.QUICK_MATCH){
 			// The rank shown counts down as MapLevelNo rises. For example, level 5 shows 16.
-			// setTeamValues later overwrites this label with MapLevelNo itself.
+			// setTeamValues later sets this label again the same way.
 			OpponentRank.text = "排名: "+(21-GameConstants.MapLevelNo);
 		}else{
 			OpponentRank.text = "";
@@ -115,6 +115,8 @@ public class VersusMenuListener : MonoBehaviour {
         }else if(GameModeManager.mode == GameModeManager.GameMode.STORY){
 			
 			Instantiate(Resources.Load("Menus/SubStoryMenu"));
+		}else if(GameModeManager.mode == GameModeManager.GameMode.WORLDCUP){
+			Instantiate(Resources.Load("Menus/wcGroupStage"));
 		}else if(GameModeManager.mode == GameModeManager.GameMode.WORLDMAP || GameModeManager.mode == GameModeManager.GameMode.QUARTERFINAL){
 			Instantiate(Resources.Load("Menus/WorldMapMenu"));
 		}
@@ -372,7 +374,7 @@ public class VersusMenuListener : MonoBehaviour {
 	//Opponent Widget Team Perfomance 
 	private void setTeamValues(){
 		if(GameModeManager.mode == GameModeManager.GameMode.QUICK_MATCH){
-			OpponentRank.text = "排名: "+ GameConstants.MapLevelNo;
+			OpponentRank.text = "排名: "+(21-GameConstants.MapLevelNo);
 		} else {
 			OpponentRank.text = "";
 		}

@@ -203,4 +203,17 @@ public class MenuTests : GameTest
 		Tap("AlertDialog(Clone)/Body/Close");
 		Assert.Equal(2, GameConstants.knockoutMatchNumber);
 	}
+
+	[Fact]
+	public void AStretchedSpriteKeepsItsAspectRatio()
+	{
+		GameObject cam = new GameObject("Camera");
+		cam.tag = "MainCamera";
+		cam.AddComponent<Camera>();
+		GameObject back = new GameObject("Backdrop");
+		back.AddComponent<SpriteRenderer>().sprite = UnityEngine.Sprite.Create(new Texture2D(2, 2), new Rect(0, 0, 200, 100), Vector2.zero);
+		back.AddComponent<AutoStretchSprite>();
+		Game.Frame();
+		Assert.Equal(back.transform.localScale.x, back.transform.localScale.y);
+	}
 }

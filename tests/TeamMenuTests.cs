@@ -167,4 +167,16 @@ public class TeamMenuTests : GameTest
 		Tap("Unlock");
 		Assert.Equal(GameConstants.PlayerPrice[6].ToString(), Text("Body/ItemCost"));
 	}
+
+	[Fact]
+	public void TheTeamPickersPreviousSkipsTheOtherTeamAndWrapsToTheLast()
+	{
+		TeamSelectionManager picker = new GameObject("TeamPicker").AddComponent<TeamSelectionManager>();
+		picker.team1Logo = new GameObject("Team1").AddComponent<UISprite>();
+		picker.team2Logo = new GameObject("Team2").AddComponent<UISprite>();
+		Game.Frame();
+		picker.selectPreviousTeam(2);
+		string[] teams = ControllerScript.getArrayOfTeams();
+		Assert.Equal(teams[teams.Length - 1], ControllerScript.team2Name);
+	}
 }
