@@ -136,6 +136,7 @@ public class AndroidNativeConstants : MonoBehaviour
 			for (int i = 0; i < size; i++) {
 				AndroidJavaObject jo = LaunchIntent.Call<AndroidJavaObject> ("get", i);
 				string javaString = jo.Get<string> ("packageName");
+				jo.Dispose ();
 
 				// The first exact match on packageName ends the scan. No match over the whole list
 				// returns false.

@@ -8,7 +8,7 @@ public class LoadTexture : MonoBehaviour
 	public  int value;
 	private int count;
 	/// <summary>
-	/// The icon always downloads from entry 0, whatever value holds.
+	/// The icon downloads from the entry at value, set at each load.
 	/// </summary>
 	private	string url = AdConstants.crossPromoArray [0];
 	public UILabel playText;
@@ -33,6 +33,7 @@ public class LoadTexture : MonoBehaviour
 
 	IEnumerator LoadandSetTexture ()
 	{
+		url = AdConstants.crossPromoArray [value];
 		// The cache is static, so every instance reuses the first icon that loaded successfully.
 		if (cachePromoIcon == null) {
 			using (WWW w = new WWW (url)) {
@@ -87,6 +88,7 @@ public class LoadTexture : MonoBehaviour
 			AndroidJavaObject appInfo = appList.Call<AndroidJavaObject>
 		             ("get", i);
 			string packageNew = appInfo.Get<string> ("packageName");
+			appInfo.Dispose ();
 
 			if (packageNew.CompareTo (package) == 0) {
 				return true;

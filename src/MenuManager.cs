@@ -40,7 +40,6 @@ public class MenuManager : MonoBehaviour {
 		if(GameObject.FindGameObjectWithTag("UI")!=null)
 		{
 			GameAnalyticsManager.SendCustomEvent("mainmenu:firsttimeplaying");
-			GameConstants.isfirstTime = false;
 			
 			if (GameConstants.isfirstTime)
 			{

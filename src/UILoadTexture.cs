@@ -29,6 +29,7 @@ public class UILoadTexture : MonoBehaviour
 
 	IEnumerator LoadandSetTexture ()
 	{
+		url = AdConstants.crossPromoArray [value];
 		// The static cache is shared by all instances, so only the first successful download is
 		// used.
 		if (cachePromoIcon == null) {
@@ -83,6 +84,7 @@ public class UILoadTexture : MonoBehaviour
 			AndroidJavaObject appInfo = appList.Call<AndroidJavaObject>
 		             ("get", i);
 			string packageNew = appInfo.Get<string> ("packageName");
+			appInfo.Dispose ();
 
 			if (packageNew.CompareTo (package) == 0) {
 				return true;

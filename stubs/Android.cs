@@ -10,7 +10,7 @@ using System.Reflection;
 namespace UnityEngine
 {
 	/// A Java object: its calls go to the members of the C# object that stands in for it.
-	public class AndroidJavaObject
+	public class AndroidJavaObject : IDisposable
 	{
 		internal Type type;
 		internal object target;
@@ -30,6 +30,9 @@ namespace UnityEngine
 		{
 			return Invoke<T>(fieldName, BindingFlags.GetField, null);
 		}
+
+		/// Releases the Java reference; the stand-in holds none.
+		public void Dispose() { }
 
 		/// Java objects come back wrapped as AndroidJavaObject; numbers, booleans and strings as they are.
 		internal T Invoke<T>(string name, BindingFlags kind, object[] args)
