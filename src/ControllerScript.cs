@@ -26,12 +26,12 @@ public class ControllerScript : MonoBehaviour
 	public static bool isTeamTired = false;
 	
 	/// <summary>
-	/// Fifteen names; getNumberOfPlayers also holds fifteen entries.
+	/// Fifteen names; shirtNumbers also holds fifteen entries.
 	/// </summary>
-	public static string[] getArrayOfPlayers = { "携带", "凯文", "科巴", "勒布拉", "贾丹", "卡里姆", "丁肯", "詹姆斯", "硬", 
+	public static string[] playerNames = { "携带", "凯文", "科巴", "勒布拉", "贾丹", "卡里姆", "丁肯", "詹姆斯", "硬", 
 		"黑暗", "约翰", "里奇", "混乱", "近地天体", "欧文" };
 	
-	public static string[] getNumberOfPlayers = {"01","03",
+	public static string[] shirtNumbers = {"01","03",
 		"05","07","09","11","13","15","17","19","21","23","25","27",
 		"29"
 		};
@@ -373,14 +373,14 @@ public class ControllerScript : MonoBehaviour
 		if(Application.loadedLevelName == "Basket_Match")
 		{
 			Debug.Log ("manuallyDestroyAnimationClipsFromPlayers Basket_Match");
-			GameObject[] player1 = GameObject.FindGameObjectsWithTag("PlayerTeam1"); 
-			GameObject[] player2 = GameObject.FindGameObjectsWithTag("OponentTeam"); 
+			GameObject[] playerTeam = GameObject.FindGameObjectsWithTag("PlayerTeam1"); 
+			GameObject[] opponentTeam = GameObject.FindGameObjectsWithTag("OponentTeam"); 
 
-			for(int i = 0; i < player1.Length; i++)
-				Destroy(player1[i]);
+			for(int i = 0; i < playerTeam.Length; i++)
+				Destroy(playerTeam[i]);
 			
-			for(int i = 0; i < player2.Length; i++)
-				Destroy(player2[i]);
+			for(int i = 0; i < opponentTeam.Length; i++)
+				Destroy(opponentTeam[i]);
 			
 			Destroy(GameObject.FindGameObjectWithTag("GoalKeeper"));
 			Destroy(GameObject.FindGameObjectWithTag("GoalKeeper_Oponent"));

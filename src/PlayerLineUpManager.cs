@@ -61,7 +61,7 @@ public class PlayerLineUpManager : MonoBehaviour {
 
 			UILabel[] labels = players [i].GetComponentsInChildren<UILabel> ();
 
-			((UISprite)players [i].GetComponentInChildren<UISprite> ().transform.GetChild(0).GetComponent<UISprite>()).spriteName = GameConstants.mySelectedTeam;
+			players [i].GetComponentInChildren<UISprite> ().transform.GetChild(0).GetComponent<UISprite>().spriteName = GameConstants.mySelectedTeam;
 			// Bar shows the mean of the four skills over 100, e.g. 40, 50, 50, 60 gives 200 / 4 /
 			// 100 = 0.5.
 			players [i].GetComponentInChildren<UISlider> ().value = (team.Aggression + team.BallControl + team.Dribling + team.Physical) / 4f / 100;
@@ -95,7 +95,7 @@ public class PlayerLineUpManager : MonoBehaviour {
         GameConstants.PLAYER_PERFORMANCE_VALUE = skillAverage / 5f * 10f;
         GameConstants.setPerformance();
 
-		((UILabel)AverageTeamSkills.GetComponentInChildren<UILabel> ()).text = (skillAverage / 5f * 1000f).ToString("f0") + "%";
+		AverageTeamSkills.GetComponentInChildren<UILabel> ().text = (skillAverage / 5f * 1000f).ToString("f0") + "%";
 		// These fields accumulate inside the loop, so they must be reset before the next refresh.
 		skillAverage = 0;
 		avalaibleSubs = 0;
@@ -111,17 +111,17 @@ public class PlayerLineUpManager : MonoBehaviour {
 	void Update () {
 	}
 	public void teamLineUp(){
-		string[] myStringArray = new string[ControllerScript.getArrayOfPlayers.Length];
-		string[] myStringArrayNumber = new string[ControllerScript.getNumberOfPlayers.Length];
+		string[] names = new string[ControllerScript.playerNames.Length];
+		string[] numbers = new string[ControllerScript.shirtNumbers.Length];
 
-		Array.Copy(ControllerScript.getArrayOfPlayers, myStringArray, ControllerScript.getArrayOfPlayers.Length);
-		Array.Copy(ControllerScript.getNumberOfPlayers, myStringArrayNumber, ControllerScript.getNumberOfPlayers.Length);
+		Array.Copy(ControllerScript.playerNames, names, ControllerScript.playerNames.Length);
+		Array.Copy(ControllerScript.shirtNumbers, numbers, ControllerScript.shirtNumbers.Length);
 
 		// Both ControllerScript arrays need at least ten entries, or indexing throws
 		// IndexOutOfRangeException.
 		for(int i = 0; i<10;i++){
-			playerListTeamArray[i] = myStringArray[i];
-			playerListTeamNumArray[i] = myStringArrayNumber[i];
+			playerListTeamArray[i] = names[i];
+			playerListTeamNumArray[i] = numbers[i];
 		}
 	}
 
@@ -149,10 +149,10 @@ public class PlayerLineUpManager : MonoBehaviour {
 	}
 
 
-	public void selectedSubPlayer (GameObject  playerName) {
+	public void selectedSubPlayer (GameObject  playerSlot) {
 		// The clicked object's name must be the slot index as an integer, or int.Parse throws
 		// FormatException.
-		playerToSubstitute = int.Parse (playerName.name);
+		playerToSubstitute = int.Parse (playerSlot.name);
 		lineUpManager.SetActive (false);
 		PlayerSwapManager.SetActive (true);
 		PlayerSkillManager.SetActive (false);
@@ -225,53 +225,53 @@ public class PlayerLineUpManager : MonoBehaviour {
 		float Physi = 0;
 		float ballc = 0;
 
-		float downIndex = 5f;
+		float downgradeAmount = 5f;
 
 
 		for (int i = 0; i<5; i++) {
                 //replace the player with the weakened version
-                TeamManagement players = (TeamManagement)GetComponent<PlayerLineUpManager>().tournament1.listPlayers[i];
+                TeamManagement player = (TeamManagement)GetComponent<PlayerLineUpManager>().tournament1.listPlayers[i];
                 
-                if (players.Aggression >= 40)
+                if (player.Aggression >= 40)
                 {
-                    Aggress = players.Aggression - downIndex;
+                    Aggress = player.Aggression - downgradeAmount;
                 } else
                 {
-                    Aggress = players.Aggression;
+                    Aggress = player.Aggression;
                 }
 
-                if (players.Dribling >= 40)
+                if (player.Dribling >= 40)
                 {
-                    Dribl = players.Dribling - downIndex;
+                    Dribl = player.Dribling - downgradeAmount;
                 } else
                 {
-                    Dribl = players.Dribling;
+                    Dribl = player.Dribling;
                 }
 
-                if (players.Physical >= 40)
+                if (player.Physical >= 40)
                 {
-                    Physi = players.Physical - downIndex;
+                    Physi = player.Physical - downgradeAmount;
                 } else
                 {
-                    Physi = players.Physical;
+                    Physi = player.Physical;
                 }
 
-                if (players.BallControl >= 40)
+                if (player.BallControl >= 40)
                 {
-                    ballc = players.BallControl - downIndex;
+                    ballc = player.BallControl - downgradeAmount;
                 } else
                 {
-                    ballc = players.BallControl;
+                    ballc = player.BallControl;
                 }
 
-                    players = new TeamManagement(players.ShirtNumber, players.PlayerName, Aggress, Dribl, Physi, ballc);
+                    player = new TeamManagement(player.ShirtNumber, player.PlayerName, Aggress, Dribl, Physi, ballc);
                     Aggress = 0;
                     Dribl = 0;
                     Physi = 0;
                     ballc = 0;
                     // RemoveAt then Insert keeps the weakened player at the same index.
                     GameConstants.teamPlayerList.RemoveAt(i);
-                    GameConstants.teamPlayerList.Insert(i, players);
+                    GameConstants.teamPlayerList.Insert(i, player);
                 
             }
 

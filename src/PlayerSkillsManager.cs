@@ -16,7 +16,7 @@ public class PlayerSkillsManager : MonoBehaviour {
 	public GameObject pointer;
 	private GameObject logo;
 
-	private ArrayList someList = new ArrayList ();
+	private ArrayList swapTemp = new ArrayList ();
 
 	public UISlider agression;
 	public UISlider dribling;
@@ -37,11 +37,10 @@ public class PlayerSkillsManager : MonoBehaviour {
 
 		}
 		GameConstants.loadMySelectedTeam ();
-		int PlayerSelected = SubstitutePlayersList.subPlayerClicked;
-		TeamManagement playerSelected = (TeamManagement)transform.GetComponent<PlayerLineUpManager>().tournament1.listPlayers[PlayerSelected];
+		TeamManagement playerSelected = (TeamManagement)transform.GetComponent<PlayerLineUpManager>().tournament1.listPlayers[SubstitutePlayersList.subPlayerClicked];
 		UILabel[] labels = subPlayers.GetComponentsInChildren<UILabel> ();
-		((UISprite)subPlayers.GetComponentInChildren<UISprite> ().transform.GetChild(0).GetComponent<UISprite>()).spriteName = GameConstants.mySelectedTeam;
-		logo = ((UISprite)subPlayers.GetComponentInChildren<UISprite> ().transform.GetChild(0).GetComponent<UISprite>()).gameObject;
+		subPlayers.GetComponentInChildren<UISprite> ().transform.GetChild(0).GetComponent<UISprite>().spriteName = GameConstants.mySelectedTeam;
+		logo = subPlayers.GetComponentInChildren<UISprite> ().transform.GetChild(0).GetComponent<UISprite>().gameObject;
 		
 		// Fill and percent label both use the mean of the four skills, e.g. 70, 80, 60, 90 gives
 		// 0.75 and "75%".
@@ -82,7 +81,7 @@ public class PlayerSkillsManager : MonoBehaviour {
 		SwapPlayers(GameConstants.teamPlayerList,PlayerLineUpManager.playerToSubstitute,SubstitutePlayersList.subPlayerClicked);
 		PlayerListStorage.plistSave (GameConstants.teamPlayerList);
 		// logo is assigned in SetupValues, so SetupValues must have run before a swap.
-		iTween.ScaleFrom(logo.gameObject, iTween.Hash( "x", 0, "y", 0, "z", 0, "Time",0.5f,"easetype","easeinoutbounce","ignoretimescale",true));
+		iTween.ScaleFrom(logo, iTween.Hash( "x", 0, "y", 0, "z", 0, "Time",0.5f,"easetype","easeinoutbounce","ignoretimescale",true));
 
 		// The 0.7 s wait lets the 0.5 s logo tween finish before the panels are rebuilt.
 		StartCoroutine(callMainLineUp());
@@ -106,17 +105,17 @@ public class PlayerSkillsManager : MonoBehaviour {
 		showAlertBox();
 	}
 	/// <summary>
-	/// someList serves as a one-item temporary. Clearing it keeps someList[0] correct for the next
+	/// swapTemp serves as a one-item temporary. Clearing it keeps swapTemp[0] correct for the next
 	/// swap. When i equals j the list is unchanged.
 	/// </summary>
-	ArrayList SwapPlayers(ArrayList names, int i, int j)
+	ArrayList SwapPlayers(ArrayList players, int i, int j)
     {
 		
-		someList.Add(names[i]);
-		names[i] = names[j];
-		names[j] = someList[0];
-		someList.Clear();
-		return names;
+		swapTemp.Add(players[i]);
+		players[i] = players[j];
+		players[j] = swapTemp[0];
+		swapTemp.Clear();
+		return players;
 	}
 
 	public void unlockPlayerNow () {
@@ -152,54 +151,54 @@ public class PlayerSkillsManager : MonoBehaviour {
 		float Physi = 0;
 		float ballc = 0;
 		
-		float upgradeIndex = 10f;
+		float upgradeAmount = 10f;
 
-		TeamManagement players = (TeamManagement)transform.GetComponent<PlayerLineUpManager>().tournament1.listPlayers[SubstitutePlayersList.subPlayerClicked];
+		TeamManagement player = (TeamManagement)transform.GetComponent<PlayerLineUpManager>().tournament1.listPlayers[SubstitutePlayersList.subPlayerClicked];
 
 		// Each training costs a flat 20 coins, charged when any skill is at most 90. Each such
 		// skill gains 10, e.g. 85 becomes 95 and 90 becomes 100, while 91 stays 91.
 		if (GameConstants.getCoins () >= 20) {
-			if (players.Aggression <= 90f ||
-			    players.Dribling <= 90f ||
-			    players.Physical <= 90f ||
-			    players.BallControl <= 90f) {
+			if (player.Aggression <= 90f ||
+			    player.Dribling <= 90f ||
+			    player.Physical <= 90f ||
+			    player.BallControl <= 90f) {
 				
 				GameConstants.updateCoins (GameConstants.getCoins () - 20);
 				if (GameObject.FindGameObjectWithTag ("HeaderMenu") != null) {
 					GameObject.FindGameObjectWithTag ("HeaderMenu").GetComponent<HeaderBarListener> ().updateTeam ();
 				}
 				
-				if (players.Aggression <= 90f) {
-					Aggress = players.Aggression + upgradeIndex;
+				if (player.Aggression <= 90f) {
+					Aggress = player.Aggression + upgradeAmount;
 				} else {
-					Aggress = players.Aggression;
+					Aggress = player.Aggression;
 				}
 				
-				if (players.Dribling <= 90f) {
-					Dribl = players.Dribling + upgradeIndex;
+				if (player.Dribling <= 90f) {
+					Dribl = player.Dribling + upgradeAmount;
 				} else {
-					Dribl = players.Dribling;
+					Dribl = player.Dribling;
 				}
 				
-				if (players.Physical <= 90f) {
-					Physi = players.Physical + upgradeIndex;
+				if (player.Physical <= 90f) {
+					Physi = player.Physical + upgradeAmount;
 				} else {
-					Physi = players.Physical;
+					Physi = player.Physical;
 				}
 				
-				if (players.BallControl <= 90f) {
-					ballc = players.BallControl + upgradeIndex;
+				if (player.BallControl <= 90f) {
+					ballc = player.BallControl + upgradeAmount;
 				} else {
-					ballc = players.BallControl;
+					ballc = player.BallControl;
 				}
-				players = new TeamManagement (players.ShirtNumber, players.PlayerName, Aggress, Dribl, Physi, ballc);
+				player = new TeamManagement (player.ShirtNumber, player.PlayerName, Aggress, Dribl, Physi, ballc);
 				Aggress = 0;
 				Dribl = 0;
 				Physi = 0;
 				ballc = 0;
 				// RemoveAt then Insert keeps the trained player at the same index.
 				GameConstants.teamPlayerList.RemoveAt (SubstitutePlayersList.subPlayerClicked);
-				GameConstants.teamPlayerList.Insert (SubstitutePlayersList.subPlayerClicked, players);
+				GameConstants.teamPlayerList.Insert (SubstitutePlayersList.subPlayerClicked, player);
 				
 				PlayerListStorage.plistSave (GameConstants.teamPlayerList);
 

@@ -41,8 +41,8 @@ public class SubstitutePlayersList : MonoBehaviour
 		
 	}
 	
-	public void selectedSubPlayer(GameObject playerName){
-		subPlayerClicked = (int.Parse(playerName.name));
+	public void selectedSubPlayer(GameObject playerSlot){
+		subPlayerClicked = (int.Parse(playerSlot.name));
 		this.GetComponent<PlayerLineUpManager>().lineUpManager.SetActive(false);
 		this.GetComponent<PlayerLineUpManager>().PlayerSwapManager.SetActive(false);
 		this.GetComponent<PlayerLineUpManager>().PlayerSkillManager.SetActive(true);
@@ -65,9 +65,9 @@ public class TeamManagement{
 	public float Physical;
 	public float BallControl;
 	
-	public TeamManagement(string num,string name,float aggression,float dribling,float physical,float ballControl){
+	public TeamManagement(string shirtNumber,string name,float aggression,float dribling,float physical,float ballControl){
 		PlayerName= name;
-		ShirtNumber=num;
+		ShirtNumber=shirtNumber;
 		Aggression= aggression;
 		Dribling = dribling;
 		Physical = physical;
