@@ -51,10 +51,10 @@ public class AnimationController : MonoBehaviour
 			}
 			//for  basket
 			if (sphere.owner != null) {
-				Animation animatEvent = sphere.owner.GetComponent<Animation> ();
+				Animation ownerAnimation = sphere.owner.GetComponent<Animation> ();
 
 			
-				if (animatEvent.IsPlaying ("dunk") || animatEvent.IsPlaying ("dunk2_") || animatEvent.IsPlaying ("dunk3_")) {
+				if (ownerAnimation.IsPlaying ("dunk") || ownerAnimation.IsPlaying ("dunk2_") || ownerAnimation.IsPlaying ("dunk3_")) {
 					if (hit.collider.name.Equals ("Baseline_Trigger") || hit.collider.name.Equals ("Board")) {
 					
 						// Within 0.4 of the board or baseline during a dunk, the player stops
@@ -65,25 +65,25 @@ public class AnimationController : MonoBehaviour
 
 							// A dunk only just begun (under 5%, 12% or 4%) becomes a shot and
 							// clears isdunkShoot.
-							if (animatEvent.IsPlaying ("dunk") && animatEvent ["dunk"].normalizedTime < 0.05f) {
-								animatEvent ["dunk"].normalizedTime = 1f;
-								animatEvent.Play ("shoot");
+							if (ownerAnimation.IsPlaying ("dunk") && ownerAnimation ["dunk"].normalizedTime < 0.05f) {
+								ownerAnimation ["dunk"].normalizedTime = 1f;
+								ownerAnimation.Play ("shoot");
 								sphere.isdunkShoot = false;
-							} else if (animatEvent.IsPlaying ("dunk2_") && animatEvent ["dunk2_"].normalizedTime < 0.12f) {
-								animatEvent ["dunk2_"].normalizedTime = 1f;
-								animatEvent.Play ("shoot");
+							} else if (ownerAnimation.IsPlaying ("dunk2_") && ownerAnimation ["dunk2_"].normalizedTime < 0.12f) {
+								ownerAnimation ["dunk2_"].normalizedTime = 1f;
+								ownerAnimation.Play ("shoot");
 								sphere.isdunkShoot = false;
-							} else if (animatEvent.IsPlaying ("dunk3_") && animatEvent ["dunk3_"].normalizedTime < 0.04f) {
-								animatEvent ["dunk3_"].normalizedTime = 1f;
-								animatEvent.Play ("shoot");
+							} else if (ownerAnimation.IsPlaying ("dunk3_") && ownerAnimation ["dunk3_"].normalizedTime < 0.04f) {
+								ownerAnimation ["dunk3_"].normalizedTime = 1f;
+								ownerAnimation.Play ("shoot");
 								sphere.isdunkShoot = false;
 							} else {
 								// Otherwise all three dunk clips jump to 80% and fade to idle;
 								// each clip must exist on the Animation.
-								animatEvent ["dunk"].normalizedTime = 0.8f;
-								animatEvent ["dunk2_"].normalizedTime = 0.8f;
-								animatEvent ["dunk3_"].normalizedTime = 0.8f;
-								animatEvent.CrossFade ("idle");
+								ownerAnimation ["dunk"].normalizedTime = 0.8f;
+								ownerAnimation ["dunk2_"].normalizedTime = 0.8f;
+								ownerAnimation ["dunk3_"].normalizedTime = 0.8f;
+								ownerAnimation.CrossFade ("idle");
 							}
 						
 						}

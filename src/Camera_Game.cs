@@ -111,8 +111,7 @@ public class Camera_Game : MonoBehaviour
 				target = ball.position;
 			} else {
 				raycastCamera ();
-				Vector3 ownerPos = ballOwner.position;
-				pos = new Vector3 (ownerPos.x + targetOffsetPos.x, 
+				pos = new Vector3 (ballOwner.position.x + targetOffsetPos.x, 
 					ballOwner.position.y + targetOffsetPos.y, 
 					ballOwner.position.z + targetOffsetPos.z);
 				target = ballOwner.position;
@@ -125,8 +124,7 @@ public class Camera_Game : MonoBehaviour
 					target.z + targetOffsetPos.z);
 				target = ball.position;
 			} else {
-				Vector3 ownerPos = ballOwner.position;
-				pos = new Vector3 (ownerPos.x + targetOffsetPos.x, 
+				pos = new Vector3 (ballOwner.position.x + targetOffsetPos.x, 
 					ballOwner.position.y + targetOffsetPos.y / 2, 
 					ballOwner.position.z);
 				target = ballOwner.position;
@@ -146,22 +144,21 @@ public class Camera_Game : MonoBehaviour
 				} else if (isShooting) {
 					target = new Vector3 (ball.position.x, mainCam.position.y, ball.position.z);
 					mainCam.position = (mainCam.rotation * Vector3.back * (targetOffsetPos.z+5)) + ball.position + Vector3.up;
-					Vector3 temp = Vector3.Lerp (oldTarget, target, 0.04f);
 				} else if (isScored) {
 					thisCamera.nearClipPlane = 0.3f;
-					Transform target;
+					Transform ring;
 					if (inGame.lastTouched.tag == "PlayerTeam") {
-						target = GameObject.FindGameObjectWithTag ("OponentRing").transform;
+						ring = GameObject.FindGameObjectWithTag ("OponentRing").transform;
 					} else {
-						target = GameObject.FindGameObjectWithTag ("PlayerRing").transform;
+						ring = GameObject.FindGameObjectWithTag ("PlayerRing").transform;
 					}
-					this.target = target.position;
+					this.target = ring.position;
 					Vector3 temp = Vector3.Lerp (oldTarget, this.target, 0.05f);
 					mainCam.LookAt (temp);
 					oldTarget = temp;
 					// Backs off 2 units along z, away from the ring's side, closing 10% of that
 					// gap per frame.
-					if (target.position.z < 0) {
+					if (ring.position.z < 0) {
 						pos = new Vector3 (mainCam.position.x, 
 							mainCam.position.y, 
 							mainCam.position.z + 2f);
@@ -176,20 +173,19 @@ public class Camera_Game : MonoBehaviour
 					thisCamera.nearClipPlane = .3f;
 					target = new Vector3 (ball.position.x, mainCam.position.y, ball.position.z);
 					mainCam.position = (mainCam.rotation * Vector3.back * targetOffsetPos.z) + ball.position + Vector3.up * 3f;
-					Vector3 temp = Vector3.Lerp (oldTarget, target, 0.04f);
 				}
 			} else {
 				// Near clip of 8 hides anything closer than 8 units while a player holds the ball.
 				thisCamera.nearClipPlane = 8f;
 				if (inGame.state != InGameState.GameState.THROW_IN_CHASING) {
-					Transform target;
+					Transform ring;
 					if (sphere.owner.tag == "PlayerTeam") {
-						target = GameObject.FindGameObjectWithTag ("OponentRing").transform;
+						ring = GameObject.FindGameObjectWithTag ("OponentRing").transform;
 					} else {
-						target = GameObject.FindGameObjectWithTag ("PlayerRing").transform;
+						ring = GameObject.FindGameObjectWithTag ("PlayerRing").transform;
 					}
 					// Aims 3 units below the ring being attacked.
-					this.target = new Vector3 (target.position.x, target.position.y - 3, target.position.z);
+					this.target = new Vector3 (ring.position.x, ring.position.y - 3, ring.position.z);
 					mainCam.position = (mainCam.rotation * Vector3.back * targetOffsetPos.z) + ballOwner.position + Vector3.up * 3f;
 					Vector3 temp = Vector3.Lerp (oldTarget, this.target, 0.05f);
 					mainCam.LookAt (temp);
@@ -221,24 +217,23 @@ public class Camera_Game : MonoBehaviour
 	/// </summary>
 	void raycastCamera ()
 	{
-		Vector3 targetCharacter = Vector3.zero;
+		Vector3 ballPosition = Vector3.zero;
 		
 		
 		Sphere sphere = (Sphere)FindObjectOfType (typeof(Sphere));
 		
 		if (sphere) {
-			targetCharacter = sphere.transform.position;
+			ballPosition = sphere.transform.position;
 		}
 		
 		
-		Vector3 lookVector = this.GetComponent<Camera> ().transform.position - targetCharacter;
+		Vector3 lookVector = this.GetComponent<Camera> ().transform.position - ballPosition;
 		
-		var hits = Physics.RaycastAll (targetCharacter, lookVector.normalized, 2000);
+		var hits = Physics.RaycastAll (ballPosition, lookVector.normalized, 2000);
 		if (hits != null) {
 			foreach (RaycastHit hit in hits) {
 				if (hit.collider.GetComponent<Renderer> () != null) {
 					Renderer r = hit.collider.GetComponent<Renderer> ();
-					string objectNmae = r.gameObject.name;
 					r.material.shader = Shader.Find ("Transparent/Diffuse");
 					Color temp = r.material.color;
 					r.material.color = temp;

@@ -9,10 +9,10 @@ public class GroundTextures : MonoBehaviour
 	void Start ()
 	{
 		// The int max is exclusive, giving 1 to 5, which selects Textures/N and Textures/gN.
-		int ran = Random.Range (1, 6);
-		TexturesNumber = ran;
-		bg.mainTexture = Instantiate (Resources.Load ("Textures/" + ran))as Texture2D;
-		ground.mainTexture = Instantiate (Resources.Load ("Textures/" + "g" + ran))as Texture2D;
+		int textureNumber = Random.Range (1, 6);
+		TexturesNumber = textureNumber;
+		bg.mainTexture = Instantiate (Resources.Load ("Textures/" + textureNumber))as Texture2D;
+		ground.mainTexture = Instantiate (Resources.Load ("Textures/" + "g" + textureNumber))as Texture2D;
 
 	}
 	

@@ -336,9 +336,9 @@ public class InGameState : MonoBehaviour
 							current.GetComponent<Player>().state = Player.Player_State.RESTING;
 						}
 
-						foreach (GameObject current2 in oponents)
+						foreach (GameObject current in oponents)
 						{
-							current2.GetComponent<Player>().state = Player.Player_State.RESTING;
+							current.GetComponent<Player>().state = Player.Player_State.RESTING;
 						}
 						sphere.owner = null;
 						//if my team has scored, then bounds are big, if not, they are small
@@ -477,21 +477,21 @@ public class InGameState : MonoBehaviour
 					break;
 					
 				case GameState.SCORED:
-					foreach (GameObject current3 in players) {
+					foreach (GameObject current in players) {
 						// Resting players are left alone. After an opponent basket my team walks
 						// back to origin, else they rest.
-						if (current3.GetComponent<Player>().state != Player.Player_State.RESTING) {
+						if (current.GetComponent<Player>().state != Player.Player_State.RESTING) {
 							if (scoredBy == "OponentRing") {
-								current3.GetComponent<Player>().state = Player.Player_State.GO_ORIGIN;
+								current.GetComponent<Player>().state = Player.Player_State.GO_ORIGIN;
 							} else {
-								current3.GetComponent<Player>().state = Player.Player_State.RESTING;
+								current.GetComponent<Player>().state = Player.Player_State.RESTING;
 							}
 						}
 					}
 					
-					foreach (GameObject current4 in oponents) {
-						if (current4.GetComponent<Player>().state != Player.Player_State.RESTING) {
-							current4.GetComponent<Player>().state = Player.Player_State.GO_ORIGIN;
+					foreach (GameObject current in oponents) {
+						if (current.GetComponent<Player>().state != Player.Player_State.RESTING) {
+							current.GetComponent<Player>().state = Player.Player_State.GO_ORIGIN;
 						}
 					}
 					
@@ -595,7 +595,7 @@ public class InGameState : MonoBehaviour
 		//traversing whole list of players who perform expected behavior
 		foreach (GameObject current in _players) {
 			if(current != trans.gameObject){
-				Vector3 dir = candidateToThrowIn.transform.InverseTransformPoint(new Vector3(current.transform.position.x, current.transform.position.y, current.transform.position.z));
+				Vector3 dir = candidateToThrowIn.transform.InverseTransformPoint(current.transform.position);
 				float distFromBall = dir.magnitude;
 				//Distance how much is far away from the source
 				float distX = Mathf.Abs(dir.x); 
@@ -628,8 +628,8 @@ public class InGameState : MonoBehaviour
 		foreach (GameObject current in players) {
 			current.GetComponent<Player>().state = Player.Player_State.GO_ORIGIN;
 		}
-		foreach (GameObject current2 in oponents) {
-			current2.GetComponent<Player>().state = Player.Player_State.GO_ORIGIN;
+		foreach (GameObject current in oponents) {
+			current.GetComponent<Player>().state = Player.Player_State.GO_ORIGIN;
 		}
 
 		updateStarsForCurrentMatch();
@@ -738,8 +738,8 @@ public class InGameState : MonoBehaviour
 		foreach (GameObject current in players) {
 			current.GetComponent<Player>().resetToInitialPosition();
 		}
-		foreach (GameObject current2 in oponents) {
-			current2.GetComponent<Player>().resetToInitialPosition();
+		foreach (GameObject current in oponents) {
+			current.GetComponent<Player>().resetToInitialPosition();
 		}
 		sphere.gameObject.transform.position = center.position;
 		sphere.owner = null;

@@ -30,7 +30,7 @@ public class MatchEndMenuManager : MonoBehaviour
             // quick-match win reward.
             GameConstants.updateCoins(GameConstants.getCoins() + GameConstants.CoinsEarnQuickMatchWin);
 
-            int goalsScoredByPlayer = Camera.main.GetComponent<InGameState>().score_local - Camera.main.GetComponent<InGameState>().score_visiting;
+            int goalDifference = Camera.main.GetComponent<InGameState>().score_local - Camera.main.GetComponent<InGameState>().score_visiting;
 
 
             
