@@ -79,9 +79,9 @@ public class CcClass : MonoBehaviour
         // scene loads.
         if (mInstance == null)
         {
-            GameObject tempStateMachine = new GameObject("CcClass");
-            mInstance = tempStateMachine.AddComponent<CcClass>();
-			GameObject.DontDestroyOnLoad(tempStateMachine);
+            GameObject instanceObject = new GameObject("CcClass");
+            mInstance = instanceObject.AddComponent<CcClass>();
+			GameObject.DontDestroyOnLoad(instanceObject);
         }
     }
 
@@ -213,19 +213,19 @@ public class CcClass : MonoBehaviour
 
     private static bool can_show_ad(int ad_control_num, int ad_logic)
     {
-        bool bol = true;
+        bool canShow = true;
         try
         {
             // Next(0, 100) gives 0–99, and <= makes a table value of 50 pass 51 of 100 rolls; 100
             // or more always passes. If the table is null or an index is out of range, the
-            // exception is caught and bol stays true.
-            bol = new System.Random().Next(0, 100) <= CcClass.ad_logic[ad_control_num][ad_logic];
+            // exception is caught and canShow stays true.
+            canShow = new System.Random().Next(0, 100) <= CcClass.ad_logic[ad_control_num][ad_logic];
         }
         catch (Exception)
         {
             Debug.LogError("出异常了...  can_show_ad ");
         }
-        return bol;
+        return canShow;
     }
 
     //关联逻辑投放广告 

@@ -27,9 +27,9 @@ public class AnalyticConstants : MonoBehaviour
         initialMaximumLevelPlayed = getinitialMaximumLevelPlayed();
     }
 
-    public static void saveMaximumLevelPlayed(int num)
+    public static void saveMaximumLevelPlayed(int level)
     {
-        PlayerPrefs.SetInt("MaximumLevelPlayed", num);
+        PlayerPrefs.SetInt("MaximumLevelPlayed", level);
     }
 
     public static int getMaximumLevelPlayed()
@@ -37,11 +37,11 @@ public class AnalyticConstants : MonoBehaviour
         return PlayerPrefs.GetInt("MaximumLevelPlayed", 0);
     }
 
-    public static void saveinitialMaximumLevelPlayed(int num)
+    public static void saveinitialMaximumLevelPlayed(int level)
     {
         // This key ends in a space. The getter must use the identical string or it reads the
         // default 0.
-        PlayerPrefs.SetInt("initialMaximumLevelPlayed ", num);
+        PlayerPrefs.SetInt("initialMaximumLevelPlayed ", level);
     }
 
     public static int getinitialMaximumLevelPlayed()

@@ -125,22 +125,22 @@ public class AndroidNativeConstants : MonoBehaviour
 			new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 		AndroidJavaObject currentActivity =
 			unityPlayer.GetStatic<AndroidJavaObject> ("currentActivity");
-		AndroidJavaObject launch =
+		AndroidJavaObject packageManager =
 			currentActivity.Call<AndroidJavaObject>("getPackageManager");
 		// getInstalledPackages returns a Java List of PackageInfo. Flag 0 asks for no extra
 		// package details.
-		AndroidJavaObject LaunchIntent = launch.Call<AndroidJavaObject>("getInstalledPackages", 0);
+		AndroidJavaObject installedPackages = packageManager.Call<AndroidJavaObject>("getInstalledPackages", 0);
 
 
-			int size = LaunchIntent.Call<int> ("size");
+			int size = installedPackages.Call<int> ("size");
 			for (int i = 0; i < size; i++) {
-				AndroidJavaObject jo = LaunchIntent.Call<AndroidJavaObject> ("get", i);
-				string javaString = jo.Get<string> ("packageName");
-				jo.Dispose ();
+				AndroidJavaObject packageInfo = installedPackages.Call<AndroidJavaObject> ("get", i);
+				string packageName = packageInfo.Get<string> ("packageName");
+				packageInfo.Dispose ();
 
 				// The first exact match on packageName ends the scan. No match over the whole list
 				// returns false.
-				if (javaString.CompareTo (package) == 0) {
+				if (packageName.CompareTo (package) == 0) {
 					return true;
 				}
 			}

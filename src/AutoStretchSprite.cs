@@ -39,7 +39,7 @@ public class AutoStretchSprite : MonoBehaviour
         // 1920x1080, the height is 10 and the width is about 17.8.
         float worldScreenWidth = worldScreenHeight / Screen.height * Screen.width;
 		
-		Vector3 v3 = new Vector3(1.0f,1.0f,1.0f);
+		Vector3 scale = new Vector3(1.0f,1.0f,1.0f);
 		if(keepAspect)
 		{
 			// Scales both axes by the larger of the two ratios so the sprite covers the screen. The
@@ -47,24 +47,24 @@ public class AutoStretchSprite : MonoBehaviour
 			if(worldScreenWidth/width > worldScreenHeight/height)
 			{
 				//width
-				v3.x = worldScreenWidth/width;
-				v3.y = v3.x;
+				scale.x = worldScreenWidth/width;
+				scale.y = scale.x;
 			}
 			else
 			{
 				//height
-				v3.y = worldScreenHeight/height;
-				v3.x = v3.y;
+				scale.y = worldScreenHeight/height;
+				scale.x = scale.y;
 			}
 		}
 		else
 		{
 			//stretch to fit
-			v3.x = worldScreenWidth/width;
-			v3.y = worldScreenHeight/height;
+			scale.x = worldScreenWidth/width;
+			scale.y = worldScreenHeight/height;
 		}
 
 		
-		transform.localScale = v3;
+		transform.localScale = scale;
 	}
 }

@@ -11,7 +11,7 @@ public class BuildTeamScript : MonoBehaviour {
 	/// Counts dialog taps. Start sets it to 1, so the first hidemanager call shows the second
 	/// advice and any later call reveals the build button.
 	/// </summary>
-	int check;
+	int dialogTaps;
 
 	public UISlider buildProgressBar;
 
@@ -46,7 +46,7 @@ public class BuildTeamScript : MonoBehaviour {
 		buildProgressBar.gameObject.SetActive (false);
 
 		status.text = "招聘团队经理";
-		check += 1;
+		dialogTaps += 1;
 
 		// The first tween collapses the box almost at once, and the second grows it back after 0.3
 		// s so it pops in. ignoretimescale keeps both running while time is paused.
@@ -86,7 +86,7 @@ public class BuildTeamScript : MonoBehaviour {
 	{
 		// Each 0.2 s tick adds a random 0.001–0.04. At the largest step the bar needs 25 ticks
 		// (about 5 s) to reach 1.
-		float num = UnityEngine.Random.Range (0.001f, 0.04f);
+		float step = UnityEngine.Random.Range (0.001f, 0.04f);
 		yield return new WaitForSeconds(0.2f);
 
 		if (buildProgressBar.value >= 1f) {
@@ -110,7 +110,7 @@ public class BuildTeamScript : MonoBehaviour {
 
 			}
 
-			buildProgressBar.value += num;
+			buildProgressBar.value += step;
 			// Each tick starts a new coroutine instead of looping, until the bar reaches 1.
 			StartCoroutine(loadingProgress());
 		}
@@ -137,8 +137,7 @@ public class BuildTeamScript : MonoBehaviour {
         if (buildProgressBar.value >= 1 ) {
             Debug.Log ("destroy");
             {
-                var bb = Resources.Load("Menus/MainMenu");
-                Instantiate(bb);
+                Instantiate(Resources.Load("Menus/MainMenu"));
                 if (header) {
                     header.SetActive (true);
                 }
@@ -148,11 +147,11 @@ public class BuildTeamScript : MonoBehaviour {
             }
 
         }
-        else if (check == 1) {
+        else if (dialogTaps == 1) {
             managerAdvices ();
-            check += 1;
+            dialogTaps += 1;
         }
-        else if (check > 1) {
+        else if (dialogTaps > 1) {
             bg.SetActive (false);
             buildButton.SetActive (true);
         }

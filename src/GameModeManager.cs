@@ -53,15 +53,15 @@ public class GameModeManager : MonoBehaviour
     {
         if (GameConstants.knockoutPlayingTeams == null)
             GameConstants.knockoutPlayingTeams = new ArrayList();
-        string[] allController = ControllerScript.getArrayOfTeams();
+        string[] allTeams = ControllerScript.getArrayOfTeams();
         int idx = UnityEngine.Random.Range(0, 9);
 
-        string knockoutPlayingTeams = allController[idx];
+        string team = allTeams[idx];
 
-        if (!GameConstants.knockoutPlayingTeams.Contains(knockoutPlayingTeams) && !knockoutPlayingTeams.Equals(GameConstants.mySelectedTeam))
+        if (!GameConstants.knockoutPlayingTeams.Contains(team) && !team.Equals(GameConstants.mySelectedTeam))
         {
-            GameConstants.knockoutPlayingTeams.Add(knockoutPlayingTeams);
-            Debug.Log(GameConstants.mySelectedTeam + " VS " + knockoutPlayingTeams);
+            GameConstants.knockoutPlayingTeams.Add(team);
+            Debug.Log(GameConstants.mySelectedTeam + " VS " + team);
 
             if (GameConstants.knockoutPlayingTeams.Count < GameConstants.knockoutTotalMatches)
                 KnockoutRandomTeamSelection();

@@ -41,7 +41,7 @@ public class GameStorage : MonoBehaviour {
 				
 				tournamentTeam tournamentItem = (tournamentTeam)GameConstants.tournamentPlayingTeams[j];
 				
-				Debug.Log("tornament load function : "+((tournamentTeam)GameConstants.tournamentPlayingTeams[j]));
+				Debug.Log("tornament load function : "+tournamentItem);
 				Debug.Log("load function . "+tournamentItem.name);
 			}
 			//close the file

@@ -14,8 +14,8 @@ public class LastThumbnailSprite : MonoBehaviour
     {
         this.mySpriteRenderer = this.GetComponent<SpriteRenderer>();
         // The height follows the screen aspect. At 1920x1080, 128 wide gives 128*1080/1920 = 72.
-        float x = ((float)Screen.height) / ((float)Screen.width);
-        this.thumbnailHeight = Mathf.RoundToInt(((float)this.thumbnailWidth) * x);
+        float aspect = (float)Screen.height / Screen.width;
+        this.thumbnailHeight = Mathf.RoundToInt(this.thumbnailWidth * aspect);
         this.myThumbnailTexture = new Texture2D(this.thumbnailWidth, this.thumbnailHeight, TextureFormat.RGB24, false);
         this.myThumbnailTexture.wrapMode = TextureWrapMode.Clamp;
         // Timeline: clear the sprite at 5 s, wait 1 s, then show the texture 5 s later, about 11 s
@@ -52,7 +52,7 @@ public class LastThumbnailSprite : MonoBehaviour
     private void UpdateSprite()
     {
         // The sprite covers the whole texture, with its pivot at the bottom-left corner.
-        this.myThumbnailSprite = Sprite.Create(this.myThumbnailTexture, new Rect(0f, 0f, (float)this.thumbnailWidth, (float)this.thumbnailHeight), Vector2.zero);
+        this.myThumbnailSprite = Sprite.Create(this.myThumbnailTexture, new Rect(0f, 0f, this.thumbnailWidth, this.thumbnailHeight), Vector2.zero);
         this.mySpriteRenderer.sprite = this.myThumbnailSprite;
         this.thumbnailTexture.mainTexture = this.myThumbnailTexture;
     }

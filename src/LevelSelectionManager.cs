@@ -32,7 +32,7 @@ public class LevelSelectionManager : MonoBehaviour
     {
         if (mInstance == null)
         {
-            mInstance = this as LevelSelectionManager;
+            mInstance = this;
             DontDestroyOnLoad(this.gameObject);
         }
         else
@@ -92,8 +92,7 @@ public class LevelSelectionManager : MonoBehaviour
     public int highestUnlockedMap()
     {
         // 0-based
-        int highestMapUnlocked = PlayerPrefs.GetInt("HIGHEST_UNLOCKED_MAP", 0);
-        return highestMapUnlocked;
+        return PlayerPrefs.GetInt("HIGHEST_UNLOCKED_MAP", 0);
     }
 
     public void setHighestUnlockedMap(int mapNumber)

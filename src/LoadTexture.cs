@@ -83,8 +83,8 @@ public class LoadTexture : MonoBehaviour
 		AndroidJavaObject appList = packageManager.Call<AndroidJavaObject>
 		             ("getInstalledPackages", 0);
 
-		int num = appList.Call<int> ("size");
-		for (int i = 0; i < num; i++) {
+		int packageCount = appList.Call<int> ("size");
+		for (int i = 0; i < packageCount; i++) {
 			AndroidJavaObject appInfo = appList.Call<AndroidJavaObject>
 		             ("get", i);
 			string packageNew = appInfo.Get<string> ("packageName");

@@ -45,7 +45,6 @@ public class MapMenuListner : MonoBehaviour
         Debug.Log(string.Format("Level {0} reached.", e.Number));
         // A static is used so the level number outlives this menu, which is destroyed right after.
         GameConstants.MapLevelNo = e.Number;
-        GameConstants.MapLevelNo = GameConstants.MapLevelNo;
         Instantiate(Resources.Load("Menus/VersusMenu"));
         Destroy(transform.root.gameObject);
     }

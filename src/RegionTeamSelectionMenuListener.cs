@@ -133,9 +133,8 @@ public class RegionTeamSelectionMenuListener : MonoBehaviour
 		}
 		current.SetActive (false);
 		currentContinentIndicator.SetActive (true);
-		string continentName = continent.name;
 		 
-			GameConstants.selectedContinent = continentName;
+			GameConstants.selectedContinent = continent.name;
 			countryList.SetActive (true);
 			// The marker is parented to the chosen continent and centred on it. The America branch
 			// moves it to its own offset.

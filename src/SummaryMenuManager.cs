@@ -131,18 +131,18 @@ public class SummaryMenuManager : MonoBehaviour
         Time.timeScale = 1;
         // This threshold must match the one used in Start, or the summary title and the continue
         // action will disagree about whether the match is over.
-        float roundNumber;
+        float numberOfRounds;
         if (GameModeManager.mode == GameModeManager.GameMode.QUICK_MATCH)
         {
-            roundNumber = TeamManagementScript.NUMBER_OF_ROUNDS;
+            numberOfRounds = TeamManagementScript.NUMBER_OF_ROUNDS;
         }
         else
         {
-            roundNumber = 4;
+            numberOfRounds = 4;
         }
 		// Mid-match: only the summary root is destroyed and the joystick comes back. After the
 		// last round it goes to the line-up flow instead, and the joystick stays hidden.
-		if (GameConstants.CURRENT_ROUND_NUMBER <= roundNumber)
+		if (GameConstants.CURRENT_ROUND_NUMBER <= numberOfRounds)
 		{
             Time.timeScale = 1;
             Destroy(this.gameObject.transform.root.gameObject);

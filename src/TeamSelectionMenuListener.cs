@@ -71,13 +71,13 @@ public class TeamSelectionMenuListener : MonoBehaviour
     /// The button object's name must parse as an integer kit number, or int.Parse throws. The
     /// marker is moved under the pressed button.
     /// </summary>
-    public void UniformButton(GameObject index)
+    public void UniformButton(GameObject button)
     {
-        if (index != null)
+        if (button != null)
         {
-            buttonIndex = int.Parse(index.name);
+            buttonIndex = int.Parse(button.name);
             current.SetActive(true);
-            current.transform.parent = index.transform;
+            current.transform.parent = button.transform;
             current.transform.localPosition = Vector3.zero;
         }
         else

@@ -55,10 +55,10 @@ public class TorunametManagerScript : MonoBehaviour {
 		/// of those four must qualify, or the recursion never ends.
 		/// </summary>
 		public void selectRandomTeamsForTournament(){
-				string[] ftArray = ControllerScript.getArrayOfTeams ();
+				string[] teams = ControllerScript.getArrayOfTeams ();
 				
 				int randomIndex = UnityEngine.Random.Range (0, 4);
-				string randomTeamGenerated = ftArray [randomIndex];
+				string randomTeamGenerated = teams [randomIndex];
 								
 				if (!arrayOfTeams.Contains (randomTeamGenerated) && !randomTeamGenerated.Equals(GameConstants.mySelectedTeam)) {
 						arrayOfTeams.Add (randomTeamGenerated);

@@ -129,20 +129,20 @@ public class TournamentLevelsMenuManager : MainMenuListener
 
         listOfTeams = reshuffle(listOfTeams);
 
-        int team = 0;
+        int teamIndex = 0;
 
         // Picks nine opponents from the shuffled list, skipping the host. This needs at least ten
         // team names, or indexing runs past the end.
         for (int a = 0; a < 9; a++)
         {
-            if (listOfTeams[team].Equals(GameConstants.mySelectedTeam))
+            if (listOfTeams[teamIndex].Equals(GameConstants.mySelectedTeam))
             {
-                team++;
+                teamIndex++;
             }
 
-            tm = new tournamentTeam(listOfTeams[team], 0, a, false,0,0,0,false);
+            tm = new tournamentTeam(listOfTeams[teamIndex], 0, a, false,0,0,0,false);
             GameConstants.tournamentPlayingTeams.Add(tm);
-            team++;
+            teamIndex++;
         }
     }
 
