@@ -91,7 +91,7 @@ public class MenuManager : MonoBehaviour {
 		{
 			// The knockout bracket opens only at match number 3 with a positive knockout counter.
 			// Every other world cup position shows the group stage.
-			if (wcGameConstants.wcMatchNumber == 3 && wcGameConstants.wcknockoutMatch>0){
+			if (wcGameConstants.wcMatchNumber == wcGameConstants.wcTotalMatches && wcGameConstants.wcknockoutMatch>0){
 				Instantiate(Resources.Load("Menus/wcKnockOuts"));
 
 			}

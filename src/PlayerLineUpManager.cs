@@ -54,7 +54,7 @@ public class PlayerLineUpManager : MonoBehaviour {
 		teamLineUp ();
 		loadPlayerList ();
 		tournament1 = new wcTournament();
-		tournament1.initialized (GameConstants.teamPlayerList,0,9);
+		tournament1.addPlayers (GameConstants.teamPlayerList,0,9);
 		GameConstants.loadMySelectedTeam ();
 		for (int i = 0; i < players.Length; i++) {
 			TeamManagement team = (TeamManagement)tournament1.listPlayers[i];

@@ -55,7 +55,7 @@ public class wcEndMatchSummary : MonoBehaviour {
 		dispayStoreItemDialog();
 		
 		
-		if(wcGameConstants.wcMatchNumber==3)
+		if(wcGameConstants.wcMatchNumber==wcGameConstants.wcTotalMatches)
 		{		
 			if(GameModeManager.mode == GameModeManager.GameMode.WORLDCUP)
 			{
@@ -83,14 +83,14 @@ public class wcEndMatchSummary : MonoBehaviour {
 		{
 			
 			for(int i=0;i<4;i++){
-				tournamentTeam tt1 = (tournamentTeam)wcGameConstants.wcPlayingTeams[i];
-				if(tt1.name==GameConstants.mySelectedTeam)
+				tournamentTeam team = (tournamentTeam)wcGameConstants.wcPlayingTeams[i];
+				if(team.name==GameConstants.mySelectedTeam)
 				{
-					tt1.pointss = tt1.pointss+wcGameConstants.wcMatchDrawPoints;
-					tt1.draw++;
-				}else if(tt1.name==GameConstants.tournamentOppenentTeam){
-					tt1.pointss = tt1.pointss+wcGameConstants.wcMatchDrawPoints;
-					tt1.draw++;
+					team.pointss = team.pointss+wcGameConstants.wcMatchDrawPoints;
+					team.draw++;
+				}else if(team.name==GameConstants.tournamentOppenentTeam){
+					team.pointss = team.pointss+wcGameConstants.wcMatchDrawPoints;
+					team.draw++;
 				}
 				
 				
@@ -102,16 +102,16 @@ public class wcEndMatchSummary : MonoBehaviour {
 		{
 			 for(int i=0;i<4;i++){
 				
-				tournamentTeam TT = (tournamentTeam)wcGameConstants.wcPlayingTeams[i];
+				tournamentTeam team = (tournamentTeam)wcGameConstants.wcPlayingTeams[i];
 					
-				if(TT.name==GameConstants.mySelectedTeam)
+				if(team.name==GameConstants.mySelectedTeam)
 				{
 					print("you win.");
-					TT.pointss = TT.pointss+wcGameConstants.wcMatchWinPoints;
-					TT.win++;
-				}else if(TT.name==GameConstants.tournamentOppenentTeam){
-					TT.pointss = TT.pointss+wcGameConstants.wcMatchLosePoints;
-					TT.lose++;
+					team.pointss = team.pointss+wcGameConstants.wcMatchWinPoints;
+					team.win++;
+				}else if(team.name==GameConstants.tournamentOppenentTeam){
+					team.pointss = team.pointss+wcGameConstants.wcMatchLosePoints;
+					team.lose++;
 				}
 			}
 		}
@@ -121,13 +121,13 @@ public class wcEndMatchSummary : MonoBehaviour {
 			for(int i=0;i<4;i++)
 			{
 				
-				tournamentTeam tt4 = (tournamentTeam)wcGameConstants.wcPlayingTeams[i];
-				if(tt4.name==GameConstants.mySelectedTeam){
-					tt4.pointss = tt4.pointss+wcGameConstants.wcMatchLosePoints;
-					tt4.lose++;
-				}else if(tt4.name==GameConstants.tournamentOppenentTeam){
-					tt4.pointss = tt4.pointss+wcGameConstants.wcMatchWinPoints;
-					tt4.win++;
+				tournamentTeam team = (tournamentTeam)wcGameConstants.wcPlayingTeams[i];
+				if(team.name==GameConstants.mySelectedTeam){
+					team.pointss = team.pointss+wcGameConstants.wcMatchLosePoints;
+					team.lose++;
+				}else if(team.name==GameConstants.tournamentOppenentTeam){
+					team.pointss = team.pointss+wcGameConstants.wcMatchWinPoints;
+					team.win++;
 				}
 			}
 		}
@@ -162,36 +162,36 @@ public class wcEndMatchSummary : MonoBehaviour {
 			
 		}
 		
-		int g = 0;
+		int resultIndex = 0;
 		
 		for(int i=0;i<4;i++)
 		{
-			tournamentTeam TT = (tournamentTeam)wcGameConstants.wcPlayingTeams[i];
+			tournamentTeam team = (tournamentTeam)wcGameConstants.wcPlayingTeams[i];
 			
-			if(TT.name==GameConstants.mySelectedTeam||TT.name==GameConstants.tournamentOppenentTeam)
+			if(team.name==GameConstants.mySelectedTeam||team.name==GameConstants.tournamentOppenentTeam)
 				{
 					continue;
 				}
 			
 			
-				switch(teamResult[g])
+				switch(teamResult[resultIndex])
 				{
 				case 0:
-					TT.lose++;
+					team.lose++;
 					break;
 					
 				case 1:
-					TT.draw++;
+					team.draw++;
 					break;
 					
 				case 2:
-					TT.win++;
+					team.win++;
 					break;
 				}
 			
-			TT.pointss = TT.pointss+teamResult[g];
+			team.pointss = team.pointss+teamResult[resultIndex];
 			
-			g++;
+			resultIndex++;
 		}	
 	}
 	
@@ -270,33 +270,33 @@ public class wcEndMatchSummary : MonoBehaviour {
 			}
 		}
 		
-		int g = 4;
+		int resultIndex = 4;
 		
 		for(int i=4;i<wcGameConstants.wcPlayingTeams.Count;i++)
 		{
-			tournamentTeam TT = (tournamentTeam)wcGameConstants.wcPlayingTeams[i];
+			tournamentTeam team = (tournamentTeam)wcGameConstants.wcPlayingTeams[i];
 			
-			if(TT.name==GameConstants.mySelectedTeam||TT.name==GameConstants.tournamentOppenentTeam)
+			if(team.name==GameConstants.mySelectedTeam||team.name==GameConstants.tournamentOppenentTeam)
 				{
 					continue;
 				}
 			
 			
-				if(teamResult[g] == 3){
-					TT.win++;TT.draw++;
-				}else if(teamResult[g]==0){
-					TT.lose++;
-				}else if(teamResult[g]==1){
-					TT.draw++;
-				}else if(teamResult[g]==2){
-					TT.win++;
+				if(teamResult[resultIndex] == 3){
+					team.win++;team.draw++;
+				}else if(teamResult[resultIndex]==0){
+					team.lose++;
+				}else if(teamResult[resultIndex]==1){
+					team.draw++;
+				}else if(teamResult[resultIndex]==2){
+					team.win++;
 				}
 			
 
 			
-			TT.pointss = TT.pointss+teamResult[g];
+			team.pointss = team.pointss+teamResult[resultIndex];
 			
-			g++;
+			resultIndex++;
 		}	
 	}
 	
@@ -318,7 +318,7 @@ public class wcEndMatchSummary : MonoBehaviour {
 				}else if(ControllerScript.winningTeam != ControllerScript.team1Name){
 					Instantiate(Resources.Load("SubMenus/wcLooseDialog"));
 				}
-		}else if((wcGameConstants.wcMatchNumber <=3)&&(wcGameConstants.wcknockoutMatch==0)){
+		}else if((wcGameConstants.wcMatchNumber <=wcGameConstants.wcTotalMatches)&&(wcGameConstants.wcknockoutMatch==0)){
 			if(ControllerScript.winningTeam == ControllerScript.team1Name){
 				ControllerScript.winningTeam = GameConstants.mySelectedTeam;
 					wcGameConstants.wcSavetournamentStaticVariablesValue();
@@ -335,7 +335,7 @@ public class wcEndMatchSummary : MonoBehaviour {
 	{
 		Time.timeScale = 1;
 		
-		if((wcGameConstants.wcMatchNumber <=3)&&(wcGameConstants.wcknockoutMatch==0)){
+		if((wcGameConstants.wcMatchNumber <=wcGameConstants.wcTotalMatches)&&(wcGameConstants.wcknockoutMatch==0)){
 			
 				assigntournamentPoints();
 				wcGameConstants.wcMatchNumber++;
@@ -390,7 +390,7 @@ public class wcEndMatchSummary : MonoBehaviour {
 	
 	void QuitTournament(){
 		
-				if((wcGameConstants.wcMatchNumber <=3)&&(wcGameConstants.wcknockoutMatch==0)){
+				if((wcGameConstants.wcMatchNumber <=wcGameConstants.wcTotalMatches)&&(wcGameConstants.wcknockoutMatch==0)){
 				
 					assigntournamentPoints();
 					wcGameConstants.wcMatchNumber++;
@@ -437,21 +437,21 @@ public class wcEndMatchSummary : MonoBehaviour {
 		
 	}
 	
-	class sortPlayerStatsSpeed : IComparer{
+	class sortByPoints : IComparer{
 
      int IComparer.Compare(System.Object a, System.Object b)
      {
 		
-		tournamentTeam player1 = (tournamentTeam)a;
-		tournamentTeam player2 = (tournamentTeam)b;
+		tournamentTeam team1 = (tournamentTeam)a;
+		tournamentTeam team2 = (tournamentTeam)b;
 	
-        if((player1.pointss) > (player2.pointss))
+        if((team1.pointss) > (team2.pointss))
         {
 
             return 1;
         }
             
-        else if((player1.pointss) < (player2.pointss))
+        else if((team1.pointss) < (team2.pointss))
         {
             return -1;
         }            

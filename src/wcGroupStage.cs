@@ -86,24 +86,24 @@ public class wcGroupStage : MonoBehaviour
 
 		tournament1 = new wcTournament ();
 		// Each group is a fixed slice of the 16-team list: 0-3, 4-7, 8-11 and 12-15.
-		tournament1.intialized (wcGameConstants.wcPlayingTeams, 0, 3);
+		tournament1.addTeams (wcGameConstants.wcPlayingTeams, 0, 3);
 
 		tournament2 = new wcTournament ();
-		tournament2.intialized (wcGameConstants.wcPlayingTeams, 4, 7);
+		tournament2.addTeams (wcGameConstants.wcPlayingTeams, 4, 7);
 
 		tournament3 = new wcTournament ();
-		tournament3.intialized (wcGameConstants.wcPlayingTeams, 8, 11);
+		tournament3.addTeams (wcGameConstants.wcPlayingTeams, 8, 11);
 
 		tournament4 = new wcTournament ();
-		tournament4.intialized (wcGameConstants.wcPlayingTeams, 12, 15);
+		tournament4.addTeams (wcGameConstants.wcPlayingTeams, 12, 15);
 
 		// Tables are sorted by points only after a match has been played; before that they keep
 		// their draw order.
 		if(wcGameConstants.wcMatchNumber >= 1){
-			tournament1.wcTeams.Sort (new sortPlayerStatsSpeed ());
-			tournament2.wcTeams.Sort (new sortPlayerStatsSpeed ());
-			tournament3.wcTeams.Sort (new sortPlayerStatsSpeed ());
-			tournament4.wcTeams.Sort (new sortPlayerStatsSpeed ());
+			tournament1.wcTeams.Sort (new sortByPointsDescending ());
+			tournament2.wcTeams.Sort (new sortByPointsDescending ());
+			tournament3.wcTeams.Sort (new sortByPointsDescending ());
+			tournament4.wcTeams.Sort (new sortByPointsDescending ());
 		}
 
 		gA.SetActive (true);
@@ -119,12 +119,12 @@ public class wcGroupStage : MonoBehaviour
 		// Marks the first team whose matchNumber equals the current match as playing.
 		for (int i = 0; i < wcGameConstants.wcPlayingTeams.Count; i++)
 		{
-			tournamentTeam teams = (tournamentTeam)wcGameConstants.wcPlayingTeams [i];
+			tournamentTeam team = (tournamentTeam)wcGameConstants.wcPlayingTeams [i];
 			
 
-			if (teams.matchNumber == wcGameConstants.wcMatchNumber)
+			if (team.matchNumber == wcGameConstants.wcMatchNumber)
 			{
-				teams.playing = true;
+				team.playing = true;
 				break;
 			}
 		}
@@ -172,14 +172,14 @@ public class wcGroupStage : MonoBehaviour
 
 		for(int i = 0; i < 4; i++){
 
-			tournamentTeam teams = (tournamentTeam)tournament1.wcTeams[i];
+			tournamentTeam team = (tournamentTeam)tournament1.wcTeams[i];
 			UILabel[] labels = wcGroupA[i].GetComponentsInChildren<UILabel>();
 
-			wcGroupA[i].GetComponentInChildren<UISprite>().spriteName = teams.name;
-			labels[0].text = teams.win.ToString();
-			labels[1].text = teams.lose.ToString();
-			labels[2].text = teams.draw.ToString();
-			labels[3].text = teams.pointss.ToString();
+			wcGroupA[i].GetComponentInChildren<UISprite>().spriteName = team.name;
+			labels[0].text = team.win.ToString();
+			labels[1].text = team.lose.ToString();
+			labels[2].text = team.draw.ToString();
+			labels[3].text = team.pointss.ToString();
 
 
 		}
@@ -206,15 +206,15 @@ public class wcGroupStage : MonoBehaviour
 		group.text = "小组: B";
 
 		for(int i = 0; i < 4; i++){
-			tournamentTeam teams = (tournamentTeam)tournament2.wcTeams[i];
+			tournamentTeam team = (tournamentTeam)tournament2.wcTeams[i];
 
-			wcGroupB[i].GetComponentInChildren<UISprite>().spriteName = teams.name;
+			wcGroupB[i].GetComponentInChildren<UISprite>().spriteName = team.name;
 			UILabel[] labels = wcGroupB[i].GetComponentsInChildren<UILabel>();
 
-			labels[0].text = teams.win.ToString();
-			labels[1].text = teams.lose.ToString();
-			labels[2].text = teams.draw.ToString();
-			labels[3].text = teams.pointss.ToString();
+			labels[0].text = team.win.ToString();
+			labels[1].text = team.lose.ToString();
+			labels[2].text = team.draw.ToString();
+			labels[3].text = team.pointss.ToString();
 
 		}
 		b1 = wcGroupB [0].GetComponentInChildren<UISprite> ().spriteName;
@@ -231,15 +231,15 @@ public class wcGroupStage : MonoBehaviour
 		group.text = "小组: C";
 
 		for(int i = 0; i < 4; i++){
-			tournamentTeam teams = (tournamentTeam)tournament3.wcTeams[i];
+			tournamentTeam team = (tournamentTeam)tournament3.wcTeams[i];
 
-			wcGroupC[i].GetComponentInChildren<UISprite>().spriteName = teams.name;
+			wcGroupC[i].GetComponentInChildren<UISprite>().spriteName = team.name;
 			UILabel[] labels = wcGroupC[i].GetComponentsInChildren<UILabel>();
 
-			labels[0].text = teams.win.ToString();
-			labels[1].text = teams.lose.ToString();
-			labels[2].text = teams.draw.ToString();
-			labels[3].text = teams.pointss.ToString();
+			labels[0].text = team.win.ToString();
+			labels[1].text = team.lose.ToString();
+			labels[2].text = team.draw.ToString();
+			labels[3].text = team.pointss.ToString();
 
 		}
 
@@ -258,15 +258,15 @@ public class wcGroupStage : MonoBehaviour
 		group.text = "小组: D";
 
 		for(int i = 0; i < 4; i++){
-			tournamentTeam teams = (tournamentTeam)tournament4.wcTeams[i];
+			tournamentTeam team = (tournamentTeam)tournament4.wcTeams[i];
 
-			wcGroupD[i].GetComponentInChildren<UISprite>().spriteName = teams.name;
+			wcGroupD[i].GetComponentInChildren<UISprite>().spriteName = team.name;
 			UILabel[] labels = wcGroupD[i].GetComponentsInChildren<UILabel>();
 
-			labels[0].text = teams.win.ToString();
-			labels[1].text = teams.lose.ToString();
-			labels[2].text = teams.draw.ToString();
-			labels[3].text = teams.pointss.ToString();
+			labels[0].text = team.win.ToString();
+			labels[1].text = team.lose.ToString();
+			labels[2].text = team.draw.ToString();
+			labels[3].text = team.pointss.ToString();
 
 		}
 
@@ -284,7 +284,7 @@ public class wcGroupStage : MonoBehaviour
 		groupD ();
 		// After three group matches, the player goes on only if they finished in group A's top
 		// two.
-		if (wcGameConstants.wcMatchNumber == 3) {
+		if (wcGameConstants.wcMatchNumber == wcGameConstants.wcTotalMatches) {
 			if (a1 == GameConstants.mySelectedTeam.ToString () || a2 == GameConstants.mySelectedTeam.ToString ()) {
 				Instantiate(Resources.Load("Menus/wcKnockOuts"));
 				Destroy(transform.root.gameObject);
@@ -298,12 +298,12 @@ public class wcGroupStage : MonoBehaviour
 			// the host; each pick is marked so the next match takes the next one.
 			for (int i = 1; i < 4; i++)
 			{
-				tournamentTeam teams = (tournamentTeam)wcGameConstants.wcPlayingTeams [i];
-				teams.name = wcTeamArray[i];
-				if (!teams.alreadyPlayedWithHost && teams.name != GameConstants.mySelectedTeam)
+				tournamentTeam team = (tournamentTeam)wcGameConstants.wcPlayingTeams [i];
+				team.name = wcTeamArray[i];
+				if (!team.alreadyPlayedWithHost && team.name != GameConstants.mySelectedTeam)
 				{
-					teams.alreadyPlayedWithHost = true;
-					GameConstants.tournamentOppenentTeam = teams.name;
+					team.alreadyPlayedWithHost = true;
+					GameConstants.tournamentOppenentTeam = team.name;
 					break;
 
 				}
@@ -373,9 +373,9 @@ public class wcGroupStage : MonoBehaviour
 		for (int i = 0; i < (wcTeamArray.Length - 4); i++)
 		{
 
-			tournamentTeam teams = new tournamentTeam(wcTeamArray[i], 0, i, false, 0, 0, 0, false);
+			tournamentTeam team = new tournamentTeam(wcTeamArray[i], 0, i, false, 0, 0, 0, false);
 
-			wcGameConstants.wcPlayingTeams.Add(teams);
+			wcGameConstants.wcPlayingTeams.Add(team);
 		}
 	}
 
@@ -400,7 +400,7 @@ public class wcGroupStage : MonoBehaviour
 	}
 
 
-	private class sortPlayerStatsSpeed : IComparer
+	private class sortByPointsDescending : IComparer
 	{
 		/// <summary>
 		/// Sorts by descending points; ties return 0, and ArrayList.Sort is not stable, so tied
@@ -408,14 +408,14 @@ public class wcGroupStage : MonoBehaviour
 		/// </summary>
 		int IComparer.Compare(System.Object a, System.Object b)
 		{
-			tournamentTeam teams1 = (tournamentTeam)a;
-			tournamentTeam teams2 = (tournamentTeam)b;
+			tournamentTeam team1 = (tournamentTeam)a;
+			tournamentTeam team2 = (tournamentTeam)b;
 
-			if (teams1.pointss < teams2.pointss)
+			if (team1.pointss < team2.pointss)
 			{
 				return 1;
 			}
-			if (teams1.pointss > teams2.pointss)
+			if (team1.pointss > team2.pointss)
 			{
 				return -1;
 			}

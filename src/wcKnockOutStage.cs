@@ -10,8 +10,8 @@ public class wcKnockOutStage : MonoBehaviour {
 	public UISprite Winner;
 	public GameObject nextBtn;
 
-	private wcTournament tournament5;
-	private wcTournament tournament6;
+	private wcTournament quarterFinals;
+	private wcTournament semiFinals;
 	private wcTournament final;
 
 	private string[] wcQualifiedTeam = new string[8];
@@ -47,12 +47,12 @@ public class wcKnockOutStage : MonoBehaviour {
 		// Appends eight teams every time Start runs, and the display reads only indices 0 to 7.
 		super8Selection ();
 
-		tournament5 = new wcTournament ();
-		tournament5.intialized (wcGameConstants.wcKOTeams, 0, 7);
+		quarterFinals = new wcTournament ();
+		quarterFinals.addTeams (wcGameConstants.wcKOTeams, 0, 7);
 
 		for (int i = 0; i < 8; i++) {
-			tournamentTeam teams = (tournamentTeam)wcGameConstants.wcKOTeams [i];
-			qualifiers [i].spriteName = teams.name;
+			tournamentTeam team = (tournamentTeam)wcGameConstants.wcKOTeams [i];
+			qualifiers [i].spriteName = team.name;
 		}
 
 		/*
@@ -92,8 +92,8 @@ public class wcKnockOutStage : MonoBehaviour {
 		}
 		for (int i = 0; i < 8; i++)
 		{
-			tournamentTeam teams = new tournamentTeam (wcQualifiedTeam [i], 0, i, false, 0, 0, 0, false);
-			wcGameConstants.wcKOTeams.Add (teams);
+			tournamentTeam team = new tournamentTeam (wcQualifiedTeam [i], 0, i, false, 0, 0, 0, false);
+			wcGameConstants.wcKOTeams.Add (team);
 		}
 	}
 
@@ -103,12 +103,12 @@ public class wcKnockOutStage : MonoBehaviour {
 			super4Selection ();
 
 			for (int i = 0; i < 4; i++) {
-				tournamentTeam teams = (tournamentTeam)wcGameConstants.wcSFTeams [i];
-				semiFinalist [i].spriteName = teams.name;
+				tournamentTeam team = (tournamentTeam)wcGameConstants.wcSFTeams [i];
+				semiFinalist [i].spriteName = team.name;
 			}
 
-			tournament6 = new wcTournament ();
-			tournament6.intialized (wcGameConstants.wcSFTeams, 0, 3);
+			semiFinals = new wcTournament ();
+			semiFinals.addTeams (wcGameConstants.wcSFTeams, 0, 3);
 
 
 			// Saves the semi-final list so it is restored after the next match.
@@ -125,9 +125,9 @@ public class wcKnockOutStage : MonoBehaviour {
 		}
 		for (int i = 0; i < 4; i++)
 		{
-			tournamentTeam teams = new tournamentTeam (wcSemifinalTeam [i], 0, i, false, 0, 0, 0, false);
-			wcGameConstants.wcSFTeams.Add (teams);
-			print (teams.name);
+			tournamentTeam team = new tournamentTeam (wcSemifinalTeam [i], 0, i, false, 0, 0, 0, false);
+			wcGameConstants.wcSFTeams.Add (team);
+			print (team.name);
 		}
 	}
 
@@ -139,16 +139,16 @@ public class wcKnockOutStage : MonoBehaviour {
 				wcGameConstants.wcFinalTeams = new ArrayList ();
 			}
 			for (int i = 0; i < 2; i++) {
-				tournamentTeam teams = new tournamentTeam (wcfinalTeam [i], 0, i, false, 0, 0, 0, false);
-				wcGameConstants.wcFinalTeams.Add (teams);
+				tournamentTeam team = new tournamentTeam (wcfinalTeam [i], 0, i, false, 0, 0, 0, false);
+				wcGameConstants.wcFinalTeams.Add (team);
 			}
 
 			for (int i = 0; i < 2; i++) {
-				tournamentTeam teams = (tournamentTeam)wcGameConstants.wcFinalTeams [i];
-				Finalist [i].spriteName = teams.name;
+				tournamentTeam team = (tournamentTeam)wcGameConstants.wcFinalTeams [i];
+				Finalist [i].spriteName = team.name;
 			}
 			final = new wcTournament ();
-			final.intialized (wcGameConstants.wcFinalTeams, 0, 1);
+			final.addTeams (wcGameConstants.wcFinalTeams, 0, 1);
 
 
 			wcGameConstants.wcSavetournamentStaticVariablesValue ();

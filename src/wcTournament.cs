@@ -23,7 +23,7 @@ public class wcTournament
     /// Copies arr[start] through arr[end] inclusive. For example, start 0 and end 3 add four teams.
     /// end must be below arr.Count.
     /// </summary>
-    public void intialized(ArrayList arr, int start, int end)
+    public void addTeams(ArrayList arr, int start, int end)
     {
         for (int i = start; i <= end; i++)
         {
@@ -34,7 +34,7 @@ public class wcTournament
     /// <summary>
     /// Same inclusive range rule as above, filling listPlayers.
     /// </summary>
-    public void initialized(ArrayList arr, int start, int end)
+    public void addPlayers(ArrayList arr, int start, int end)
     {
         for (int i = start; i <= end; i++)
         {
