@@ -178,7 +178,7 @@ public class TournamentMatchEndMenuManager : MonoBehaviour {
         }
 		// The sort is ascending by points, so the leader ends up last. TournamentWinners depends
 		// on this.
-		GameConstants.tournamentPlayingTeams.Sort(new TournamentMatchEndMenuManager.sortPlayerStatsSpeed());
+		GameConstants.tournamentPlayingTeams.Sort(new sortByPoints());
 	}
 	
 	public void restartButtonClicked(){
@@ -281,9 +281,9 @@ public class TournamentMatchEndMenuManager : MonoBehaviour {
 	/// </summary>
 	private void FindWinner() { 
         print ("my selected team is "+GameConstants.mySelectedTeam);
-		ArrayList al = TournamentWinners(GameConstants.tournamentPlayingTeams);
-		if(al.Count == 1){
-			tournamentTeam t = (tournamentTeam) al[0];
+		ArrayList topTeams = TournamentWinners(GameConstants.tournamentPlayingTeams);
+		if(topTeams.Count == 1){
+			tournamentTeam t = (tournamentTeam) topTeams[0];
 			if(t.name == GameConstants.mySelectedTeam){
 				YouWon();
 				
@@ -291,17 +291,17 @@ public class TournamentMatchEndMenuManager : MonoBehaviour {
 				YouLose();
 			}
 		}else{
-			bool mWon = false;
+			bool playerWon = false;
 			String winners = "Winners are ";
-			for (int i = 0; i < al.Count; i++) {
-				tournamentTeam t = (tournamentTeam) al[i];
+			for (int i = 0; i < topTeams.Count; i++) {
+				tournamentTeam t = (tournamentTeam) topTeams[i];
 				print(" team "+t.name + "  " + GameConstants.mySelectedTeam);
 				if(t.name == GameConstants.mySelectedTeam){
-					mWon = true;
+					playerWon = true;
 				}
 				winners = winners + t.name +"  ";
 			}
-			if(mWon){
+			if(playerWon){
 				YouWon();
 			}else {
 				YouLose();
@@ -347,15 +347,15 @@ public class TournamentMatchEndMenuManager : MonoBehaviour {
 	/// The comparer orders teams by points, lowest first. Equal points compare as 0, so tied teams
 	/// keep no guaranteed order.
 	/// </summary>
-	sealed private class sortPlayerStatsSpeed : IComparer
+	sealed private class sortByPoints : IComparer
 	{
 		int IComparer.Compare(System.Object a, System.Object b)
 		{
-			var str1 = (tournamentTeam)a;
-			var str2 = (tournamentTeam)b;
-			if (str1.pointss > str2.pointss)
+			var team1 = (tournamentTeam)a;
+			var team2 = (tournamentTeam)b;
+			if (team1.pointss > team2.pointss)
 				return 1;
-			else if (str1.pointss < str2.pointss)
+			else if (team1.pointss < team2.pointss)
 				return -1;
 			else
 				return 0;
