@@ -76,9 +76,9 @@ public class LoadTexture : MonoBehaviour
 	static bool checkPackageAppIsPresent (string package)
 	{
 
-		AndroidJavaClass up = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
-		AndroidJavaObject ca = up.GetStatic<AndroidJavaObject> ("currentActivity");
-		AndroidJavaObject packageManager = ca.Call<AndroidJavaObject> ("getPackageManager");
+		AndroidJavaClass unityPlayer = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
+		AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject> ("currentActivity");
+		AndroidJavaObject packageManager = currentActivity.Call<AndroidJavaObject> ("getPackageManager");
 
 		AndroidJavaObject appList = packageManager.Call<AndroidJavaObject>
 		             ("getInstalledPackages", 0);
@@ -87,10 +87,10 @@ public class LoadTexture : MonoBehaviour
 		for (int i = 0; i < packageCount; i++) {
 			AndroidJavaObject appInfo = appList.Call<AndroidJavaObject>
 		             ("get", i);
-			string packageNew = appInfo.Get<string> ("packageName");
+			string packageName = appInfo.Get<string> ("packageName");
 			appInfo.Dispose ();
 
-			if (packageNew.CompareTo (package) == 0) {
+			if (packageName.CompareTo (package) == 0) {
 				return true;
 			}
 		}

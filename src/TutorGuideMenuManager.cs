@@ -9,13 +9,13 @@ public class TutorGuideMenuManager : MonoBehaviour {
 
 		public UILabel message;
 		public GameObject arrow;		
-		BoxCollider[] obj;
+		BoxCollider[] boxColliders;
 		public bool shouldCheckBoxCollider = false;
 		public GameObject messageWidget;
 		public enum TutorGuideState{SETTINGS,CHANGE_TEAM,SELECT_COUNTRY,AGE,AUTO_REPLAY,REPLAY,QUICK_MATCH,EDIT_PLAYER,ACCURACY,QUICKNESS,BACK,FINISHED};
 		public TutorGuideState state;
 		static TutorGuideMenuManager tInstance;
-		string boxColliderObject;
+		string boxColliderName;
 		public static TutorGuideMenuManager instance{
 		get{
 						return tInstance;
@@ -42,27 +42,27 @@ public class TutorGuideMenuManager : MonoBehaviour {
 		}
 		/// <summary>
 		/// Runs once each time shouldCheckBoxCollider is set. It enables only the collider named
-		/// boxColliderObject plus those under TeamSelectMenu(Clone). Play and back stay disabled in
+		/// boxColliderName plus those under TeamSelectMenu(Clone). Play and back stay disabled in
 		/// every state but BACK. Set the flag again after changing state, or the old lock remains.
 		/// </summary>
 		void checkBoxColliderGameObjects(){
 				if (shouldCheckBoxCollider) {
-						obj = FindObjectsOfType<BoxCollider> ();
-						foreach (BoxCollider go in obj) {
-								if (go.name == boxColliderObject || go.transform.root.name == "TeamSelectMenu(Clone)") {
+						boxColliders = FindObjectsOfType<BoxCollider> ();
+						foreach (BoxCollider boxCollider in boxColliders) {
+								if (boxCollider.name == boxColliderName || boxCollider.transform.root.name == "TeamSelectMenu(Clone)") {
 										if (state != TutorGuideState.BACK) {
-												if (go.name == "btnPlay" || go.name == "btnBack") {
-														go.enabled = false;
+												if (boxCollider.name == "btnPlay" || boxCollider.name == "btnBack") {
+														boxCollider.enabled = false;
 												}
 												else
-														go.enabled = true;
+														boxCollider.enabled = true;
 										} else {
-												go.enabled = true;
+												boxCollider.enabled = true;
 										}
 						
 								} else {
 						
-										go.enabled = false;
+										boxCollider.enabled = false;
 								}
 				
 						}
@@ -75,10 +75,10 @@ public class TutorGuideMenuManager : MonoBehaviour {
 		/// Undoes the tutorial lock by enabling every collider in the scene.
 		/// </summary>
 		public void enableBoxColliderGameObjects(){
-				obj = FindObjectsOfType<BoxCollider> ();
-				foreach(BoxCollider go in obj){
-						Debug.Log(go.name);
-						go.enabled = true;
+				boxColliders = FindObjectsOfType<BoxCollider> ();
+				foreach(BoxCollider boxCollider in boxColliders){
+						Debug.Log(boxCollider.name);
+						boxCollider.enabled = true;
 				}
 		}
 
@@ -97,19 +97,19 @@ public class TutorGuideMenuManager : MonoBehaviour {
 				case TutorGuideState.CHANGE_TEAM:
 						iTween.MoveTo(messageWidget, iTween.Hash("x", -639f, "y", 0f, "z", 0f, "Time", 0.6f,"ignoretimescale",true,"EaseType","easeOutBounce","looptype","once","islocal",true));
 						message.text = "Change your team";
-						boxColliderObject="ChangeTeam";
+						boxColliderName="ChangeTeam";
 						checkBoxColliderGameObjects();
 						arrow.transform.localPosition= new Vector3(-377,-336,0);
 						break;
 				case TutorGuideState.SELECT_COUNTRY:
 						message.text = "Slide country bar to select your desired team.";
-						boxColliderObject="SliderBG";
+						boxColliderName="SliderBG";
 						checkBoxColliderGameObjects();
 						arrow.transform.localPosition= new Vector3(-317,-267,0);
 						break;
 				case TutorGuideState.AGE:
 						message.text = "Select your age from these ranges";
-						boxColliderObject="checkbox";
+						boxColliderName="checkbox";
 						checkBoxColliderGameObjects();
 						arrow.transform.localPosition= new Vector3(-393,-382,0);
 						break;
@@ -120,7 +120,7 @@ public class TutorGuideMenuManager : MonoBehaviour {
 						break;
 				case TutorGuideState.QUICK_MATCH:
 						message.text = "Play Quick match";
-						boxColliderObject="Quick Mode";
+						boxColliderName="Quick Mode";
 						checkBoxColliderGameObjects();
 						// Shows the arrow again, since BACK and FINISHED hide it.
 						arrow.SetActive(true);
@@ -128,32 +128,32 @@ public class TutorGuideMenuManager : MonoBehaviour {
 						break;
 				case TutorGuideState.EDIT_PLAYER:
 						message.text = "Tap on '+' button to upgrade your team performance ";
-						boxColliderObject= "AddWidget";
+						boxColliderName= "AddWidget";
 						checkBoxColliderGameObjects();
 						arrow.transform.localPosition= new Vector3(-711,-239,0);
 						break;
 				case TutorGuideState.ACCURACY:
 						message.text = "Upgrade Team Accuracy";
-						boxColliderObject= "AddAccuracy";
+						boxColliderName= "AddAccuracy";
 						checkBoxColliderGameObjects();
 						arrow.transform.localPosition= new Vector3(-286,-227,0);
 						break;
 				case TutorGuideState.QUICKNESS:
 						message.text = "Upgrade Team Quickness";
-						boxColliderObject= "AddQuickness";
+						boxColliderName= "AddQuickness";
 						checkBoxColliderGameObjects();
 						arrow.transform.localPosition= new Vector3(-286,-361,0);
 						break;
 				case TutorGuideState.BACK:
 						message.text = "Tap on next Button";
 						// In BACK the scan leaves play and back enabled, so either can be tapped.
-						boxColliderObject = "btnPlay";
+						boxColliderName = "btnPlay";
 						checkBoxColliderGameObjects();
 						arrow.SetActive(false);
 						break;
 				case TutorGuideState.FINISHED:
 						message.text = "Thats Great. Play your first quick match & register your first victory.\nGood Luck";
-						boxColliderObject = "Ok";
+						boxColliderName = "Ok";
 						checkBoxColliderGameObjects();
 						arrow.SetActive(false);
 						break;

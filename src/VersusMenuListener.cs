@@ -152,25 +152,25 @@ public class VersusMenuListener : MonoBehaviour {
 	{
 		// The time label text must parse as an integer. The value is clamped to the range 1 to 5
 		// by the two arrows.
-		UILabel timeText = GameObject.FindGameObjectWithTag("TimeLabel").GetComponent<UILabel>();
-        int timeTxt = int.Parse(timeText.text);
+		UILabel timeLabel = GameObject.FindGameObjectWithTag("TimeLabel").GetComponent<UILabel>();
+        int timeFactor = int.Parse(timeLabel.text);
 
-		if(timeTxt>1){
-			timeTxt--;
-			ControllerScript.setGamePlayTimeFactor(timeTxt);
-			timeText.text = string.Empty+timeTxt;
+		if(timeFactor>1){
+			timeFactor--;
+			ControllerScript.setGamePlayTimeFactor(timeFactor);
+			timeLabel.text = string.Empty+timeFactor;
 		}
 		
 	}
 	public void RightArrowClick()
 	{
-		UILabel timeText = GameObject.FindGameObjectWithTag("TimeLabel").GetComponent<UILabel>();
-        int timeTxt = int.Parse(timeText.text);
+		UILabel timeLabel = GameObject.FindGameObjectWithTag("TimeLabel").GetComponent<UILabel>();
+        int timeFactor = int.Parse(timeLabel.text);
 
-		if(timeTxt<5){
-			timeTxt++;
-			ControllerScript.setGamePlayTimeFactor(timeTxt);
-			timeText.text = string.Empty+timeTxt;
+		if(timeFactor<5){
+			timeFactor++;
+			ControllerScript.setGamePlayTimeFactor(timeFactor);
+			timeLabel.text = string.Empty+timeFactor;
 		}
 		
 	}
@@ -395,13 +395,13 @@ public class VersusMenuListener : MonoBehaviour {
     }
 
 	private void setMyTeamValues(){
-        float winRatio = ControllerScript.totalNumberOfMatchesWon ();
+        float matchesWon = ControllerScript.totalNumberOfMatchesWon ();
 		float totalMatches = ControllerScript.totalNumberOfMatchesPlayed ();
 		float playerWinRatio;
 
 		// With no matches played, the ratio is 0 rather than a division by zero.
 		if(totalMatches!=0){
-			playerWinRatio = winRatio / totalMatches;
+			playerWinRatio = matchesWon / totalMatches;
 		}else{
 			playerWinRatio = 0f;
 		}
