@@ -39,8 +39,8 @@ public static class MatchScene
 		float[,] spots = { { -3, -3 }, { 3, -3 }, { -4, -8 }, { 4, -8 } };
 		for (int i = 0; i < 4; i++)
 		{
-			Court("Player" + (i + 1), playerParent, new Vector3(spots[i, 0], 0, spots[i, 1]), "PlayerTeam", dunkPlayer);
-			Court("Oponent" + (i + 1), opponentParent, new Vector3(-spots[i, 0], 0, -spots[i, 1]), "OponentTeam", dunkOpponent);
+			AddPlayer("Player" + (i + 1), playerParent, new Vector3(spots[i, 0], 0, spots[i, 1]), "PlayerTeam", dunkPlayer);
+			AddPlayer("Oponent" + (i + 1), opponentParent, new Vector3(-spots[i, 0], 0, -spots[i, 1]), "OponentTeam", dunkOpponent);
 		}
 
 		GameObject hud = Make("HUD", null, Vector3.zero, "HUD");
@@ -54,9 +54,9 @@ public static class MatchScene
 		pulse.enabled = false;
 		Make("RoundCounter", hud, Vector3.zero, "RoundCounter").AddComponent<UILabel>();
 		GameObject pass = Make("PassButton", hud, Vector3.zero);
-		Texture(pass, PassRect);
+		AddTouchControl(pass, PassRect);
 		pass.AddComponent<Pass_Script>().sphere = ball;
-		Texture(Make("BlockButton", hud, Vector3.zero, "blockButton"), BlockRect);
+		AddTouchControl(Make("BlockButton", hud, Vector3.zero, "blockButton"), BlockRect);
 		GameObject extraTime = Make("ExtraTime", hud, Vector3.zero);
 		Make("Label", extraTime, Vector3.zero).AddComponent<UILabel>();
 		GameObject pause = Make("Pause", hud, Vector3.zero);
@@ -70,7 +70,7 @@ public static class MatchScene
 		mobileJoystick.SetActive(false);
 		GameObject stick = Make("Joystick", mobileJoystick, Vector3.zero, "joystick");
 		stick.AddComponent<Joystick_Script>();
-		Texture(stick, JoystickRect);
+		AddTouchControl(stick, JoystickRect);
 		mobileJoystick.SetActive(true);
 
 		GameObject sound = Make("SoundEffectManager", null, Vector3.zero);
@@ -148,7 +148,7 @@ public static class MatchScene
 
 	/// <summary>A player: its Animation, the blocking forearm (a trigger, on only while it blocks) and
 	/// the hand node that the ball rides on.</summary>
-	static void Court(string name, GameObject parent, Vector3 position, string tag, Transform dunk)
+	static void AddPlayer(string name, GameObject parent, Vector3 position, string tag, Transform dunk)
 	{
 		GameObject p = Make(name, parent, position, tag);
 		p.transform.LookAt(new Vector3(0, 0, 0));
@@ -166,7 +166,7 @@ public static class MatchScene
 		player.dunkTransformation = dunk;
 	}
 
-	static void Texture(GameObject g, Rect inset)
+	static void AddTouchControl(GameObject g, Rect inset)
 	{
 		GUITexture gui = g.GetComponent<GUITexture>() ?? g.AddComponent<GUITexture>();
 		gui.texture = new Texture2D(2, 2);
