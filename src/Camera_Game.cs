@@ -152,8 +152,8 @@ public class Camera_Game : MonoBehaviour
 					} else {
 						ring = GameObject.FindGameObjectWithTag ("PlayerRing").transform;
 					}
-					this.target = ring.position;
-					Vector3 temp = Vector3.Lerp (oldTarget, this.target, 0.05f);
+					target = ring.position;
+					Vector3 temp = Vector3.Lerp (oldTarget, target, 0.05f);
 					mainCam.LookAt (temp);
 					oldTarget = temp;
 					// Backs off 2 units along z, away from the ring's side, closing 10% of that
@@ -185,9 +185,9 @@ public class Camera_Game : MonoBehaviour
 						ring = GameObject.FindGameObjectWithTag ("PlayerRing").transform;
 					}
 					// Aims 3 units below the ring being attacked.
-					this.target = new Vector3 (ring.position.x, ring.position.y - 3, ring.position.z);
+					target = new Vector3 (ring.position.x, ring.position.y - 3, ring.position.z);
 					mainCam.position = (mainCam.rotation * Vector3.back * targetOffsetPos.z) + ballOwner.position + Vector3.up * 3f;
-					Vector3 temp = Vector3.Lerp (oldTarget, this.target, 0.05f);
+					Vector3 temp = Vector3.Lerp (oldTarget, target, 0.05f);
 					mainCam.LookAt (temp);
 					oldTarget = temp;
 				} else {
